@@ -1,0 +1,9 @@
+namespace LANDERIO.Validatore.Services.ApplicazioneService.IO
+{
+    /// <summary>
+    /// Empty request; the workspace configuration read needs no parameters.
+    /// </summary>
+    public class LetturaConfigurazioniWorkspaceInput
+    {
+    }
+}

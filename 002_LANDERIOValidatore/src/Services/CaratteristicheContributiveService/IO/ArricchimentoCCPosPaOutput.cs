@@ -1,0 +1,13 @@
+namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO
+{
+    /// <summary>
+    /// Result of the public-administration enrichment. It holds the enriched file path.
+    /// </summary>
+    public class ArricchimentoCCPosPaOutput
+    {
+        /// <summary>
+        /// the enriched CC file following the latest CC format
+        /// </summary>
+        public string CCFile { get; internal set; }
+    }
+}

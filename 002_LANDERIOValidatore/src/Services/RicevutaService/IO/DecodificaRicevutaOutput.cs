@@ -1,0 +1,10 @@
+namespace LANDERIO.Validatore.Services.RicevutaService.IO
+{
+    /// <summary>
+    /// Decoding result; carries no data.
+    /// </summary>
+    public class DecodificaRicevutaOutput
+    {
+        public DecodificaRicevutaOutput() { }
+    }
+}

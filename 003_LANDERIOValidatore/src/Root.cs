@@ -1,0 +1,6 @@
+namespace LANDERIO.Validatore
+{
+    public class Root
+    {
+    }
+}

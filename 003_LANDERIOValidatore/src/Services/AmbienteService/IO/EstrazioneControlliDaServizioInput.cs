@@ -1,0 +1,15 @@
+namespace LANDERIO.Validatore.Services.AmbienteService.IO
+{
+    /// <summary>
+    /// Request to unpack the checks received from the service.
+    /// </summary>
+    public class EstrazioneControlliDaServizioInput
+    {
+        public string CartellaDestinazioneControlli { get; }
+        public string CartellaOrigineControlli { get; }
+        /// <summary>
+        /// In dev mode the checks are taken from the source folder instead.
+        /// </summary>
+        public bool UsaCartellaFileOrigineModalitaDev { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LANDERIO.Validatore.Services.AmbienteService.IO
+{
+    public class EstrazioneControlliDaServizioOutput
+    {
+        public bool OperazioneEseguita { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace LANDERIO.Validatore.Services.AmbienteService.IO
+{
+    /// <summary>
+    /// Request to unpack a checks archive into a destination folder.
+    /// </summary>
+    public class EstrazioneControlliInput
+    {
+        public string CartellaDestinazioneDestinazioneControlli { get; }
+        public string PercorsoFileOrigine { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LANDERIO.Validatore.Services.AmbienteService.IO
+{
+    public class EstrazioneControlliOutput
+    {
+        public bool OperazioneEseguita { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace LANDERIO.Validatore.Services.AmbienteService.IO
+{
+    /// <summary>
+    /// Request to download the checks from the service endpoint.
+    /// </summary>
+    public class ScaricaControlliDaServizioInput
+    {
+        public string CartellaControlli { get; }
+        public string ControlliEndpoint { get; }
+        public string Password { get; }
+    }
+}

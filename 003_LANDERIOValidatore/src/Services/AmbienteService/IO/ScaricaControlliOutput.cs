@@ -1,0 +1,7 @@
+namespace LANDERIO.Validatore.Services.AmbienteService.IO
+{
+    public class ScaricaControlliOutput
+    {
+        public bool OperazioneEseguita { get; }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Loader;
+
+namespace LANDERIO.ValidatoreAuto.Plug
+{
+    /// <summary>
+    /// Loads plugin dependencies from paths resolved next to the plugin, so they stay apart from
+    /// the host's.
+    /// </summary>
+    class PluginLoadContext : AssemblyLoadContext
+    {
+        private AssemblyDependencyResolver _resolver;
+        /// <summary>
+        /// Caches resolved paths by full assembly name, so each name is resolved only once.
+        /// </summary>
+        Dictionary<string, string> ad = new Dictionary<string, string>();
+
+
+        public PluginLoadContext(string pluginPath)
+        {
+            _resolver = new AssemblyDependencyResolver(pluginPath);
+        }
+
+        protected override Assembly Load(AssemblyName assemblyName)
+        {
+            string assemblyPath = null;
+            if (ad.ContainsKey(assemblyName.FullName))
+            {
+                assemblyPath = ad[assemblyName.FullName];
+            }
+            else
+            {
+                assemblyPath = _resolver.ResolveAssemblyToPath(assemblyName);
+            }
+
+            if (assemblyPath != null)
+            {
+                if (!ad.ContainsKey(assemblyName.FullName)) ad.Add(assemblyName.FullName, assemblyPath);
+                return LoadFromAssemblyPath(assemblyPath);
+            }
+
+
+
+            // Returning null falls back to the default context, so the host's assemblies are
+            // shared with the plugin.
+            return null;
+
+        }
+    }
+}
