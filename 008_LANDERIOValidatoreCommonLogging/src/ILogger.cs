@@ -21,6 +21,7 @@ namespace LANDERIO.Validatore.Common.Logging
         /// The exception argument is optional for every level, so a write can carry a message only.
         /// </summary>
         void ScriviLogEccezione(string messaggio, Exception ex = null);
+        void ScriviLogDebug();
         void ScriviLogDebug(string messaggio, Exception ex = null);
         void ScriviLogInformativo(string messaggio, Exception ex = null);
         void ScriviLogWarning(string messaggio, Exception ex = null);
