@@ -5,8 +5,6 @@ using System.Text;
 using System.Xml;
 using System.Security.Cryptography;
 
-using LANDERIO.Validatore.Common.Configuration;
-using LANDERIO.Validatore.Common.Enums;
 using LANDERIO.Validatore.Common.Logging;
 
 namespace LANDERIO.Validatore.FENVIRIO
@@ -32,6 +30,7 @@ namespace LANDERIO.Validatore.FENVIRIO
             this._rwPercorsoControlliBase = rwPercorsoControlliBase;
             this.m_GS = new GestoreSettimane();
             this.m_GC = new GestoreControlli(this._rwPercorsoControlliBase);
+            GestoreControlliNew.Init(this._rwPercorsoControlliBase);
             this.Logger = logger;
         }
 

@@ -166,13 +166,17 @@ namespace LANDERIO.Validatore.FENVIRIO
 
         public String ResolveFileUrl(String ChiaveFileConfigurazione, String PathRelativo)
         {
-            // Uses the local file under the base path if it exists; otherwise it falls back to the
-            // remote service with the same relative path.
+            // Uses the local file under the base path if it exists, also with forward slashes for
+            // Unix; otherwise it falls back to the remote service with the same relative path.
             string File_PercorsoControlli = string.Format("{0}{1}{2}", _rwPercorsoControlliBase, Path.DirectorySeparatorChar, PathRelativo);
             String _PercorsoFile_CTL = string.Empty;
             if (File.Exists(File_PercorsoControlli))
             {
                 _PercorsoFile_CTL = File_PercorsoControlli;
+            }
+            else if (File.Exists(File_PercorsoControlli.Replace('\\', '/')))
+            {
+                _PercorsoFile_CTL = File_PercorsoControlli.Replace('\\', '/');
             }
             else {
                 _PercorsoFile_CTL = "https://controlli.example/Servizi/UniEmensIndiv/" + PathRelativo;
