@@ -79,6 +79,8 @@ namespace LANDERIO.Validatore.WebApi.AOP
                 };
 
                 string jsonResult = JsonConvert.SerializeObject(responseModel);
+                context.Response.StatusCode = StatusCodes.Status500InternalServerError;
+                context.Response.ContentType = "application/json";
                 await context.Response.WriteAsync(jsonResult);
             }
             finally

@@ -1,7 +1,6 @@
 using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Common;
 using LANDERIO.Validatore.Common.Logging;
-using LANDERIO.Validatore.Common.Utility;
 using LANDERIO.Validatore.WebApi.Model;
 using Microsoft.AspNetCore.Mvc;
 using System;
@@ -221,7 +220,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             // only "true"/"false" (case-insensitive) and throws FormatException on any other text.
             bool flagPosPA_Oracle = false;
             string flagPosPA_OraclePath = Path.Combine(new[] { AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.Applicazione_NomeCartella_XML, ConfigurazioniWorkspace.NomeFile_XML_Flags });
-            if (File.Exists(flagPosPA_OraclePath))
+            if (System.IO.File.Exists(flagPosPA_OraclePath))
             {
                 var fpPosPA = new XPathDocument(flagPosPA_OraclePath);
                 var nav_fpPosPA = fpPosPA.CreateNavigator();

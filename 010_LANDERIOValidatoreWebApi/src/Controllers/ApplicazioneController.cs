@@ -1,7 +1,6 @@
 using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Common;
 using LANDERIO.Validatore.Common.Logging;
-using LANDERIO.Validatore.Common.Utility;
 using LANDERIO.Validatore.WebApi.Model;
 using Microsoft.AspNetCore.Mvc;
 using System;
@@ -127,7 +126,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                 }
                 else if (AppData.OS.IsLinux)
                 {
-                    response.FileInstallazione = File.ReadAllBytes(serviceOutput.PercorsoFileScaricato);
+                    response.FileInstallazione = System.IO.File.ReadAllBytes(serviceOutput.PercorsoFileScaricato);
                     response.NomeFile = Path.GetFileName(serviceOutput.PercorsoFileScaricato);
                     response.InstallazioneAvviata = false;
                 }

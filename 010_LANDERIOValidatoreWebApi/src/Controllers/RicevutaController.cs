@@ -304,7 +304,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             string outputFileHtml = Path.Combine(AppData.CurrentPath, "TrasformazioneLogDistinta.html");
             string inputRuntimeDLLNamespace = ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace;
 
-            if (!File.Exists(inputXslt))
+            if (!System.IO.File.Exists(inputXslt))
             {
                 inputXml = AppData.XMLInput;
                 inputXslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "LogDistinta.xslt");
