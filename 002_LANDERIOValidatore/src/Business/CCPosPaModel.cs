@@ -1,4 +1,4 @@
-using ControlliEstesi_DLL;
+using WS_CC = ControlliEstesi_DLL.WS_CC;
 using LANDERIO.Validatore.Entities;
 using System;
 using System.Linq;

@@ -1,7 +1,6 @@
-using LANDERIO.Validatore.Controller;
 using System;
 using System.Runtime.Serialization;
-using static LANDERIO.Validatore.Business.Root;
+using static LANDERIO.Validatore.Root;
 
 namespace LANDERIO.Validatore.Business
 {

@@ -1,4 +1,3 @@
-using LANDERIO.Validatore.Controller;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,3 @@
-using LANDERIO.Validatore.Controller;
 
 namespace LANDERIO.Validatore.Business
 {

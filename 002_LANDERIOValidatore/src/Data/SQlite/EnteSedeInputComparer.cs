@@ -1,5 +1,4 @@
 using ControlliEstesi_DLL.WS_CC;
-using LANDERIO.Validatore.Business.Model;
 using Microsoft.Data.Sqlite;
 using System.Collections.Generic;
 

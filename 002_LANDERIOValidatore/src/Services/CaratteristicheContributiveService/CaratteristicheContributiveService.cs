@@ -1,17 +1,14 @@
 using LANDERIO.Validatore.Business;
-using LANDERIO.Validatore.Common.Utils;
 using LANDERIO.Validatore.Data;
 using LANDERIO.Validatore.Entities;
 using LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO;
-using LANDERIO.Validatore.Services.Configurazioni.IO;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.ServiceModel;
-using static ControlliEstesi_DLL.WS_CC;
+using ControlliEstesi_DLL.WS_CC;
 using static LANDERIO.Validatore.Business.CCBusiness;
-using static LANDERIO.Validatore.Common.PathFileFinder;
 using ICCmodel = LANDERIO.Validatore.Business.ICCmodel;
 
 namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService

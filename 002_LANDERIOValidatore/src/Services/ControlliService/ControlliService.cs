@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using CSScriptLib;
 using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Services.ControlliService.IO;
 using Microsoft.Data.Sqlite;

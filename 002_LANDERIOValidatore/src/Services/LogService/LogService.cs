@@ -1,4 +1,3 @@
-using LANDERIO.Validatore.Common.Extensions;
 using LANDERIO.Validatore.Services.LogService.IO;
 using System;
 using System.Collections.Generic;

@@ -461,6 +461,10 @@ namespace ControlliEstesi_DLL.WS_CC
                 /// <remarks/>
                 basicHttpBinding,
             }
+
+            public CaratteristicheContributiveClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                    base(binding, remoteAddress) {
+            }
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
             GetCaratteristicheContributivePosPAResponse ICaratteristicheContributive.GetCaratteristicheContributivePosPA(GetCaratteristicheContributivePosPARequest request) {
                 return base.Channel.GetCaratteristicheContributivePosPA(request);
@@ -468,11 +472,10 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public CCPubblicoResponse GetCaratteristicheContributivePosPA(CCPubblicoRequest input) {
                 GetCaratteristicheContributivePosPARequest inValue = new GetCaratteristicheContributivePosPARequest();
-                inValue.Body = new GetCaratteristicheContributivePosPARequestBody();
-                inValue.Body.input = input;
+                inValue.input = input;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetCaratteristicheContributivePosPAResponse retVal = client.GetCaratteristicheContributivePosPA(inValue);
-                return retVal.Body.GetCaratteristicheContributivePosPAResult; 
+                return retVal.GetCaratteristicheContributivePosPAResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -482,8 +485,7 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetCaratteristicheContributivePosPAResponse> GetCaratteristicheContributivePosPAAsync(CCPubblicoRequest input) {
                 GetCaratteristicheContributivePosPARequest inValue = new GetCaratteristicheContributivePosPARequest();
-                inValue.Body = new GetCaratteristicheContributivePosPARequestBody();
-                inValue.Body.input = input;
+                inValue.input = input;
                 return ((ICaratteristicheContributive)(this)).GetCaratteristicheContributivePosPAAsync(inValue);
             }
             
@@ -494,11 +496,10 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public GetCaratteristicheContributiveResponse GetCaratteristicheContributiveList(GetCaratteristicheContributiveRequest request) {
                 GetCaratteristicheContributiveListRequest inValue = new GetCaratteristicheContributiveListRequest();
-                inValue.Body = new GetCaratteristicheContributiveListRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetCaratteristicheContributiveListResponse retVal = client.GetCaratteristicheContributiveList(inValue);
-                return retVal.Body.GetCaratteristicheContributiveListResult; 
+                return retVal.GetCaratteristicheContributiveListResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -508,8 +509,7 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetCaratteristicheContributiveListResponse> GetCaratteristicheContributiveListAsync(GetCaratteristicheContributiveRequest request) {
                 GetCaratteristicheContributiveListRequest inValue = new GetCaratteristicheContributiveListRequest();
-                inValue.Body = new GetCaratteristicheContributiveListRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 return ((ICaratteristicheContributive)(this)).GetCaratteristicheContributiveListAsync(inValue);
             }
             
@@ -520,13 +520,12 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public GetCaratteristicheContributiveResponse GetCaratteristicheContributiveSingle(string Matricola, int AnnoMeseGiorno, Source source) {
                 GetCaratteristicheContributiveSingleRequest inValue = new GetCaratteristicheContributiveSingleRequest();
-                inValue.Body = new GetCaratteristicheContributiveSingleRequestBody();
-                inValue.Body.Matricola = Matricola;
-                inValue.Body.AnnoMeseGiorno = AnnoMeseGiorno;
-                inValue.Body.source = source;
+                inValue.Matricola = Matricola;
+                inValue.AnnoMeseGiorno = AnnoMeseGiorno;
+                inValue.source = source;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetCaratteristicheContributiveSingleResponse retVal = client.GetCaratteristicheContributiveSingle(inValue);
-                return retVal.Body.GetCaratteristicheContributiveSingleResult; 
+                return retVal.GetCaratteristicheContributiveSingleResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -536,10 +535,9 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetCaratteristicheContributiveSingleResponse> GetCaratteristicheContributiveSingleAsync(string Matricola, int AnnoMeseGiorno, Source source) {
                 GetCaratteristicheContributiveSingleRequest inValue = new GetCaratteristicheContributiveSingleRequest();
-                inValue.Body = new GetCaratteristicheContributiveSingleRequestBody();
-                inValue.Body.Matricola = Matricola;
-                inValue.Body.AnnoMeseGiorno = AnnoMeseGiorno;
-                inValue.Body.source = source;
+                inValue.Matricola = Matricola;
+                inValue.AnnoMeseGiorno = AnnoMeseGiorno;
+                inValue.source = source;
                 return ((ICaratteristicheContributive)(this)).GetCaratteristicheContributiveSingleAsync(inValue);
             }
             
@@ -550,13 +548,12 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public GetUnitaOperativeResponse GetUnitaOperative(string Matricola, int AnnoMeseGiorno, Source source) {
                 GetUnitaOperativeRequest inValue = new GetUnitaOperativeRequest();
-                inValue.Body = new GetUnitaOperativeRequestBody();
-                inValue.Body.Matricola = Matricola;
-                inValue.Body.AnnoMeseGiorno = AnnoMeseGiorno;
-                inValue.Body.source = source;
+                inValue.Matricola = Matricola;
+                inValue.AnnoMeseGiorno = AnnoMeseGiorno;
+                inValue.source = source;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetUnitaOperativeResponse1 retVal = client.GetUnitaOperative(inValue);
-                return retVal.Body.GetUnitaOperativeResult; 
+                return retVal.GetUnitaOperativeResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -566,10 +563,9 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetUnitaOperativeResponse1> GetUnitaOperativeAsync(string Matricola, int AnnoMeseGiorno, Source source) {
                 GetUnitaOperativeRequest inValue = new GetUnitaOperativeRequest();
-                inValue.Body = new GetUnitaOperativeRequestBody();
-                inValue.Body.Matricola = Matricola;
-                inValue.Body.AnnoMeseGiorno = AnnoMeseGiorno;
-                inValue.Body.source = source;
+                inValue.Matricola = Matricola;
+                inValue.AnnoMeseGiorno = AnnoMeseGiorno;
+                inValue.source = source;
                 return ((ICaratteristicheContributive)(this)).GetUnitaOperativeAsync(inValue);
             }
             
@@ -580,11 +576,10 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Data.DataSet CarContrPosSportSpett(System.Data.DataSet ds) {
                 CarContrPosSportSpettRequest inValue = new CarContrPosSportSpettRequest();
-                inValue.Body = new CarContrPosSportSpettRequestBody();
-                inValue.Body.ds = ds;
+                inValue.ds = ds;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 CarContrPosSportSpettResponse retVal = client.CarContrPosSportSpett(inValue);
-                return retVal.Body.CarContrPosSportSpettResult; 
+                return retVal.CarContrPosSportSpettResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -594,8 +589,7 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<CarContrPosSportSpettResponse> CarContrPosSportSpettAsync(System.Data.DataSet ds) {
                 CarContrPosSportSpettRequest inValue = new CarContrPosSportSpettRequest();
-                inValue.Body = new CarContrPosSportSpettRequestBody();
-                inValue.Body.ds = ds;
+                inValue.ds = ds;
                 return ((ICaratteristicheContributive)(this)).CarContrPosSportSpettAsync(inValue);
             }
             
@@ -606,12 +600,11 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public VerificaAnagraficaExLANNOVANResult VerificaAnagraficaExLANNOVAN(Azienda[] aziende, string descrizioneErroreValidazione) {
                 VerificaAnagraficaExLANNOVANRequest inValue = new VerificaAnagraficaExLANNOVANRequest();
-                inValue.Body = new VerificaAnagraficaExLANNOVANRequestBody();
-                inValue.Body.aziende = aziende;
-                inValue.Body.descrizioneErroreValidazione = descrizioneErroreValidazione;
+                inValue.aziende = aziende;
+                inValue.descrizioneErroreValidazione = descrizioneErroreValidazione;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 VerificaAnagraficaExLANNOVANResponse retVal = client.VerificaAnagraficaExLANNOVAN(inValue);
-                return retVal.Body.VerificaAnagraficaExLANNOVANResult; 
+                return retVal.VerificaAnagraficaExLANNOVANResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -621,9 +614,8 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<VerificaAnagraficaExLANNOVANResponse> VerificaAnagraficaExLANNOVANAsync(Azienda[] aziende, string descrizioneErroreValidazione) {
                 VerificaAnagraficaExLANNOVANRequest inValue = new VerificaAnagraficaExLANNOVANRequest();
-                inValue.Body = new VerificaAnagraficaExLANNOVANRequestBody();
-                inValue.Body.aziende = aziende;
-                inValue.Body.descrizioneErroreValidazione = descrizioneErroreValidazione;
+                inValue.aziende = aziende;
+                inValue.descrizioneErroreValidazione = descrizioneErroreValidazione;
                 return ((ICaratteristicheContributive)(this)).VerificaAnagraficaExLANNOVANAsync(inValue);
             }
             
@@ -634,13 +626,12 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public VerificaAnagraficaExLANNOVANResult VerificaAnagraficaExLANNOVAN2(string ricostruzioneCarriera, Azienda1[] aziende, string descrizioneErroreValidazione) {
                 VerificaAnagraficaExLANNOVAN2Request inValue = new VerificaAnagraficaExLANNOVAN2Request();
-                inValue.Body = new VerificaAnagraficaExLANNOVAN2RequestBody();
-                inValue.Body.ricostruzioneCarriera = ricostruzioneCarriera;
-                inValue.Body.aziende = aziende;
-                inValue.Body.descrizioneErroreValidazione = descrizioneErroreValidazione;
+                inValue.ricostruzioneCarriera = ricostruzioneCarriera;
+                inValue.aziende = aziende;
+                inValue.descrizioneErroreValidazione = descrizioneErroreValidazione;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 VerificaAnagraficaExLANNOVAN2Response retVal = client.VerificaAnagraficaExLANNOVAN2(inValue);
-                return retVal.Body.VerificaAnagraficaExLANNOVAN2Result; 
+                return retVal.VerificaAnagraficaExLANNOVAN2Result; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -650,10 +641,9 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<VerificaAnagraficaExLANNOVAN2Response> VerificaAnagraficaExLANNOVAN2Async(string ricostruzioneCarriera, Azienda1[] aziende, string descrizioneErroreValidazione) {
                 VerificaAnagraficaExLANNOVAN2Request inValue = new VerificaAnagraficaExLANNOVAN2Request();
-                inValue.Body = new VerificaAnagraficaExLANNOVAN2RequestBody();
-                inValue.Body.ricostruzioneCarriera = ricostruzioneCarriera;
-                inValue.Body.aziende = aziende;
-                inValue.Body.descrizioneErroreValidazione = descrizioneErroreValidazione;
+                inValue.ricostruzioneCarriera = ricostruzioneCarriera;
+                inValue.aziende = aziende;
+                inValue.descrizioneErroreValidazione = descrizioneErroreValidazione;
                 return ((ICaratteristicheContributive)(this)).VerificaAnagraficaExLANNOVAN2Async(inValue);
             }
             
@@ -664,12 +654,11 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Data.DataSet CarContrPosDMAG(System.Data.DataSet ds, out System.DateTime TimeStampRichiesta) {
                 CarContrPosDMAGRequest inValue = new CarContrPosDMAGRequest();
-                inValue.Body = new CarContrPosDMAGRequestBody();
-                inValue.Body.ds = ds;
+                inValue.ds = ds;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 CarContrPosDMAGResponse retVal = client.CarContrPosDMAG(inValue);
-                TimeStampRichiesta = retVal.timeStamp;
-                return retVal.Body.CarContrPosDMAGResult; 
+                TimeStampRichiesta = retVal.TimeStampRichiesta;
+                return retVal.CarContrPosDMAGResult; 
             }
             
             public System.Threading.Tasks.Task<CarContrPosDMAGResponse> CarContrPosDMAGAsync(CarContrPosDMAGRequest request) {
@@ -683,11 +672,10 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public GetCaratteristicheContributiveResponse2 GetCaratteristicheContributive2(GetCaratteristicheContributiveRequest2 request) {
                 GetCaratteristicheContributive2Request inValue = new GetCaratteristicheContributive2Request();
-                inValue.Body = new GetCaratteristicheContributive2RequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetCaratteristicheContributive2Response retVal = client.GetCaratteristicheContributive2(inValue);
-                return retVal.Body.GetCaratteristicheContributive2Result; 
+                return retVal.GetCaratteristicheContributive2Result; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -697,8 +685,7 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetCaratteristicheContributive2Response> GetCaratteristicheContributive2Async(GetCaratteristicheContributiveRequest2 request) {
                 GetCaratteristicheContributive2Request inValue = new GetCaratteristicheContributive2Request();
-                inValue.Body = new GetCaratteristicheContributive2RequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 return ((ICaratteristicheContributive)(this)).GetCaratteristicheContributive2Async(inValue);
             }
             
@@ -709,11 +696,10 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public IntegritaControlliResponse IntegritaControlli(IntegritaControlliRequest request) {
                 IntegritaControlliRequest1 inValue = new IntegritaControlliRequest1();
-                inValue.Body = new IntegritaControlliRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 IntegritaControlliResponse1 retVal = client.IntegritaControlli(inValue);
-                return retVal.Body.IntegritaControlliResult; 
+                return retVal.IntegritaControlliResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -723,8 +709,7 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<IntegritaControlliResponse1> IntegritaControlliAsync(IntegritaControlliRequest request) {
                 IntegritaControlliRequest1 inValue = new IntegritaControlliRequest1();
-                inValue.Body = new IntegritaControlliRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 return ((ICaratteristicheContributive)(this)).IntegritaControlliAsync(inValue);
             }
             
@@ -735,12 +720,11 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public ComponentResponse GetComponents(ref ComponentRequest request) {
                 GetComponentsRequest inValue = new GetComponentsRequest();
-                inValue.Body = new GetComponentsRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetComponentsResponse retVal = client.GetComponents(inValue);
-                request = retVal.Body.request;
-                return retVal.Body.GetComponentsResult; 
+                request = retVal.request;
+                return retVal.GetComponentsResult; 
             }
             
             public System.Threading.Tasks.Task<GetComponentsResponse> GetComponentsAsync(GetComponentsRequest request) {
@@ -754,12 +738,11 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public DownloadResponse GetControlli(string collezione, string existingFileCheckSum) {
                 GetControlliRequest inValue = new GetControlliRequest();
-                inValue.Body = new GetControlliRequestBody();
-                inValue.Body.collezione = collezione;
-                inValue.Body.existingFileCheckSum = existingFileCheckSum;
+                inValue.collezione = collezione;
+                inValue.existingFileCheckSum = existingFileCheckSum;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetControlliResponse retVal = client.GetControlli(inValue);
-                return retVal.Body.GetControlliResult; 
+                return retVal.GetControlliResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -769,9 +752,8 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetControlliResponse> GetControlliAsync(string collezione, string existingFileCheckSum) {
                 GetControlliRequest inValue = new GetControlliRequest();
-                inValue.Body = new GetControlliRequestBody();
-                inValue.Body.collezione = collezione;
-                inValue.Body.existingFileCheckSum = existingFileCheckSum;
+                inValue.collezione = collezione;
+                inValue.existingFileCheckSum = existingFileCheckSum;
                 return ((ICaratteristicheContributive)(this)).GetControlliAsync(inValue);
             }
             
@@ -782,11 +764,10 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public NewsAvvisiResponse GetNewsAvvisi(NewsAvvisiRequest request) {
                 GetNewsAvvisiRequest inValue = new GetNewsAvvisiRequest();
-                inValue.Body = new GetNewsAvvisiRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 ICaratteristicheContributive client = ((ICaratteristicheContributive)(this));
                 GetNewsAvvisiResponse retVal = client.GetNewsAvvisi(inValue);
-                return retVal.Body.GetNewsAvvisiResult; 
+                return retVal.GetNewsAvvisiResult; 
             }
 
             [global::System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -796,8 +777,7 @@ namespace ControlliEstesi_DLL.WS_CC
             
             public System.Threading.Tasks.Task<GetNewsAvvisiResponse> GetNewsAvvisiAsync(NewsAvvisiRequest request) {
                 GetNewsAvvisiRequest inValue = new GetNewsAvvisiRequest();
-                inValue.Body = new GetNewsAvvisiRequestBody();
-                inValue.Body.request = request;
+                inValue.request = request;
                 return ((ICaratteristicheContributive)(this)).GetNewsAvvisiAsync(inValue);
             }
 
