@@ -1,4 +1,5 @@
 using ControlliEstesi_DLL.WS_CC;
+using Azienda = ControlliEstesi_DLL.WS_CC.Azienda;
 using LANDERIO.Validatore.Business;
 using System;
 using System.Data;

@@ -11,5 +11,15 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         public string XSLTRuntimeDLL { get; }
         public string WorkFolder { get; }
         public string FolderDiOrigine { get; }
+
+        public AnalisiEOttimizzazioneFilesInput(string currentPath, string cartellaControlliAttuale, string employee, string xsltRuntimeDLL, string workFolder, string folderDiOrigine)
+        {
+            CurrentPath = currentPath;
+            CartellaControlliAttuale = cartellaControlliAttuale;
+            Employee = employee;
+            XSLTRuntimeDLL = xsltRuntimeDLL;
+            WorkFolder = workFolder;
+            FolderDiOrigine = folderDiOrigine;
+        }
     }
 }

@@ -5,6 +5,6 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         /// <summary>
         /// Typed as object, so callers must cast the value to use it.
         /// </summary>
-        public object ScriptDLL { get; }
+        public object ScriptDLL { get; internal set; }
     }
 }

@@ -14,5 +14,13 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         /// </summary>
         public bool IgnoraPuliziaElaborazioniPrecedenti { get; }
         public VersioneOS? OS { get; set; }
+
+        public AvvioFlussoDiElaborazioneInput(string percorsoApplicazioneBase, string password, bool createFolder, VersioneOS os)
+        {
+            PercorsoApplicazioneBase = percorsoApplicazioneBase;
+            Password = password;
+            IgnoraPuliziaElaborazioniPrecedenti = createFolder;
+            OS = os;
+        }
     }
 }

@@ -5,8 +5,8 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
     /// </summary>
     public class AvvioFlussoDiElaborazioneOutput
     {
-        public string IdFlusso { get; }
-        public int IdLog { get; }
-        public string? PercorsoDiElaborazione { get; }
+        public string IdFlusso { get; internal set; }
+        public int IdLog { get; internal set; }
+        public string? PercorsoDiElaborazione { get; internal set; }
     }
 }

@@ -12,5 +12,10 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         /// Path of the declaration XML file.
         /// </summary>
         public string FileXML { get; }
+
+        public DeterminazioneFlussoDenunceInput(string fileXML)
+        {
+            FileXML = fileXML;
+        }
     }
 }

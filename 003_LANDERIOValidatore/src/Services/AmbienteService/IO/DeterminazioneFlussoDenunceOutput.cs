@@ -7,8 +7,8 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
     /// </summary>
     public class DeterminazioneFlussoDenunceOutput
     {
-        public bool OperazioneEseguita { get;}
+        public bool OperazioneEseguita { get; internal set; }
         public string FileXML { get; set; }
-        public FlagModel FlussiDenunce { get; }
+        public FlagModel FlussiDenunce { get; internal set; }
     }
 }

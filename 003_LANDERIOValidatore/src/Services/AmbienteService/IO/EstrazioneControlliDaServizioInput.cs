@@ -11,5 +11,12 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         /// In dev mode the checks are taken from the source folder instead.
         /// </summary>
         public bool UsaCartellaFileOrigineModalitaDev { get; set; }
+
+        public EstrazioneControlliDaServizioInput(string cartellaDestinazioneControlli, string cartellaOrigineControlli, bool usaCartellaFileOrigineModalitaDev)
+        {
+            CartellaDestinazioneControlli = cartellaDestinazioneControlli;
+            CartellaOrigineControlli = cartellaOrigineControlli;
+            UsaCartellaFileOrigineModalitaDev = usaCartellaFileOrigineModalitaDev;
+        }
     }
 }

@@ -2,6 +2,6 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
 {
     public class EstrazioneControlliDaServizioOutput
     {
-        public bool OperazioneEseguita { get; }
+        public bool OperazioneEseguita { get; internal set; }
     }
 }

@@ -8,6 +8,6 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
     /// </summary>
     public class LetturaFlussoDenunceOutput
     {
-        public FlagModel FlussiDenunce { get; }
+        public FlagModel FlussiDenunce { get; internal set; }
     }
 }

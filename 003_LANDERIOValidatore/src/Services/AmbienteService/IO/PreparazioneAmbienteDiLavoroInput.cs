@@ -10,5 +10,12 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         public string PercorsoApplicazioneBase { get; set; }
         public string Password { get; set; }
         public VersioneOS OS { get; set; }
+
+        public PreparazioneAmbienteDiLavoroInput(string percorsoApplicazioneBase, string password, VersioneOS os)
+        {
+            PercorsoApplicazioneBase = percorsoApplicazioneBase;
+            Password = password;
+            OS = os;
+        }
     }
 }

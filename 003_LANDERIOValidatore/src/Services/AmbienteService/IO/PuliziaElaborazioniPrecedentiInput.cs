@@ -6,5 +6,10 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
     public class PuliziaElaborazioniPrecedentiInput
     {
         public string CurrentPath { get; set; }
+
+        public PuliziaElaborazioniPrecedentiInput(string currentPath)
+        {
+            CurrentPath = currentPath;
+        }
     }
 }

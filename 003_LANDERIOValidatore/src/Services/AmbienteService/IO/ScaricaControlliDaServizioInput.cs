@@ -8,5 +8,12 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
         public string CartellaControlli { get; }
         public string ControlliEndpoint { get; }
         public string Password { get; }
+
+        public ScaricaControlliDaServizioInput(string cartellaControlli, string controlliEndpoint, string password)
+        {
+            CartellaControlli = cartellaControlli;
+            ControlliEndpoint = controlliEndpoint;
+            Password = password;
+        }
     }
 }
