@@ -29,10 +29,10 @@ public class DistribuzioniSoftware
     public WinOld? winOld { get; set; }
 
     [JsonProperty(PropertyName = "darwin-x64-prod")]
-    public Darwin? darwinOld { get; set; }
+    public DarwinOld? darwinOld { get; set; }
 
     [JsonProperty(PropertyName = "linux-x64-prod")]
-    public Linux? linuxOld { get; set; }
+    public LinuxOld? linuxOld { get; set; }
 
     /// <summary>
     /// True when an installer exists for the given system. The newer per-version entries are
@@ -44,6 +44,25 @@ public class DistribuzioniSoftware
         if (!data)
             data = verificaDatiJsonOld(os);
         return data;
+    }
+
+    /// <summary>
+    /// Version, installer and update date of the entry that DatiPresenti finds for the given system,
+    /// in the same order: the newer entries first, then the older ones (which have no update date).
+    /// </summary>
+    internal (string versione, string installer, string dataAggiornamento) DatiVersione(VersioneOS os)
+    {
+        if (verificaDatiJson(os))
+        {
+            dynamic voce = os.IsWindows ? (os.Vers >= 10 ? win10 : os.Vers == 8 ? win8 : (dynamic)win7) : os.IsLinux ? linux : darwin;
+            return (voce.version, os.Is64Bit ? voce.installx64 : voce.installx86, voce.dataAggiornamento);
+        }
+        if (verificaDatiJsonOld(os))
+        {
+            dynamic voce = os.IsWindows ? winOld : os.IsLinux ? linuxOld : (dynamic)darwinOld;
+            return (voce.version, voce.install, null);
+        }
+        return (null, null, null);
     }
 
     /// <summary>
@@ -93,8 +112,6 @@ public class DistribuzioniSoftware
     {
         try
         {
-            // darwinOld and linuxOld are declared with the Darwin and Linux types, so they carry
-            // installx86/installx64 as well, but only version is checked.
             return this != null && ((
                                        os.IsWindows && (
                                            winOld != null && !string.IsNullOrWhiteSpace(winOld.version))) ||

@@ -9,16 +9,15 @@ namespace LANDERIO.Validatore.Services.ApplicazioneService.IO
 
         public LetturaScriptProxyInput(string scriptProxyUrl, string scriptProxyPath)
         {
-            // A blank proxy script URL is rejected; scriptProxyPath is not validated, and the
-            // second check repeats this one.
+            // A blank proxy script URL or path is rejected.
             if(string.IsNullOrWhiteSpace(scriptProxyUrl))
             {
                 throw new NoNullAllowedException("scriptProxyUrl");
             }
 
-            if (string.IsNullOrWhiteSpace(scriptProxyUrl))
+            if (string.IsNullOrWhiteSpace(scriptProxyPath))
             {
-                throw new NoNullAllowedException("scriptProxyUrl");
+                throw new NoNullAllowedException("scriptProxyPath");
             }
 
             ScriptProxyUrl = scriptProxyUrl;

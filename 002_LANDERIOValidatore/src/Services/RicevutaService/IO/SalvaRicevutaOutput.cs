@@ -3,7 +3,7 @@ namespace LANDERIO.Validatore.Services.RicevutaService.IO
     /// <summary>
     /// Esito del salvataggio della ricevuta su filesystem
     /// </summary>
-    public class SalvaRicevutaOutput
+    public partial class SalvaRicevutaOutput
     {
         private bool _isOk;
 
