@@ -91,9 +91,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
                     output.OperazioneEseguita = output.ListaErrori != null;
                 }
             }
-            // This logs an error when the operation succeeded, so a successful read still produces
-            // the "no value returned" message.
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && output.OperazioneEseguita)
+            if (!Root.Logger.Issues.ThereAreBlockingIssues && !output.OperazioneEseguita)
             {
                 Root.Logger.ScriviLogErrore("La lettura errori semantici non ha restituito alcun valore");
             }
