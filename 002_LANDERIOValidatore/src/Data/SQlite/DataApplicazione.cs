@@ -135,7 +135,7 @@ namespace LANDERIO.Validatore.Data.SQLite
 
         /// <summary>
         /// The version and update date come from the distribution manifest, the version of the
-        /// controls from the index XML at indexPath.
+        /// controls from the index XML at indexPath (Dati/Versione/VersCtrl).
         /// </summary>
         InfoVersioneSoftwareModel IDataApplicazione.LetturaInfoVersioneSoftware(ConfigurazioniModel configurazioniModel, string urlDistribuzioniSoftware, string indexPath, VersioneOS os)
         {
@@ -148,7 +148,7 @@ namespace LANDERIO.Validatore.Data.SQLite
             string index = Root.RisorseInternetHttpData.ScaricaRisorsa(configurazioniModel, indexPath);
             if (index != null)
             {
-                info.VersioneControlliSoftware = XDocument.Parse(index).Root.Element("VersCtrl")?.Value;
+                info.VersioneControlliSoftware = XDocument.Parse(index).Descendants("VersCtrl").FirstOrDefault()?.Value;
             }
             return info;
         }
@@ -174,8 +174,8 @@ namespace LANDERIO.Validatore.Data.SQLite
         }
 
         /// <summary>
-        /// Reads the news of the application from the service (GetNewsAvvisi); the visible ones
-        /// become messages.
+        /// Reads the news of the application from the service (GetNewsAvvisi); each one becomes
+        /// a message.
         /// </summary>
         List<Messaggio> IDataApplicazione.LetturaListaMessaggi(ConfigurazioniModel configurazioniModel, string endpointUrl, int idApplicazione, string tipoMessaggio, string password)
         {
