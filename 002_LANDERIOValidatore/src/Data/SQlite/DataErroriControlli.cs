@@ -300,9 +300,8 @@ namespace LANDERIO.Validatore.Data.SQLite
                     foreach (string errCod in errore.CodErrore)
                     {
                         // Each code keeps only the text before its first space, for example "E123
-                        // descrizione" becomes "E123". A code with no space makes IndexOf return
-                        // -1, Remove throws, and the whole forcing returns null.
-                        elementoForzatura?.Add(new XElement("Forzatura", errCod.Remove(errCod.IndexOf(' '))));
+                        // descrizione" becomes "E123".
+                        elementoForzatura?.Add(new XElement("Forzatura", errCod.Split(' ')[0]));
                     }
                 }
 
