@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using CSScriptLib;
 using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Services.ControlliService.IO;
 using Microsoft.Data.Sqlite;
@@ -92,9 +91,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
                     output.OperazioneEseguita = output.ListaErrori != null;
                 }
             }
-            // This logs an error when the operation succeeded, so a successful read still produces
-            // the "no value returned" message.
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && output.OperazioneEseguita)
+            if (!Root.Logger.Issues.ThereAreBlockingIssues && !output.OperazioneEseguita)
             {
                 Root.Logger.ScriviLogErrore("La lettura errori semantici non ha restituito alcun valore");
             }
