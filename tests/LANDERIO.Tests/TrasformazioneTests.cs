@@ -33,7 +33,7 @@ public class TrasformazioneTests
     {
         logger = new Logger(Path.Combine(dir, "Log.db"), (int)LIVELLO_LOG.Error);
         Root.Configura(logger, dir, dir, "Log");
-        new AmbienteService().PreparazioneAmbienteDiLavoro(new PreparazioneAmbienteDiLavoroInput(dir, "", VersioneOS.Linux));
+        new AmbienteService().PreparazioneAmbienteDiLavoro(new PreparazioneAmbienteDiLavoroInput(dir, "", new VersioneOS()));
         Scrivi("XSLT/UNIEMENS_TCTL.xslt", Xsl + "<msxsl:script language='C#' implements-prefix='user'><![CDATA[ public string Normalizza(string s) { return s.Trim().ToUpper(); } ]]></msxsl:script>"
             + "<xsl:template match='@*|node()'><xsl:copy><xsl:apply-templates select='@*|node()'/></xsl:copy></xsl:template>"
             + "<xsl:template match='CFLavoratore/text()'><xsl:value-of select='user:Normalizza(.)'/></xsl:template></xsl:stylesheet>");
