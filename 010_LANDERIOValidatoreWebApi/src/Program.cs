@@ -7,12 +7,12 @@ using LANDERIO.Validatore.WebApi.AOP;
 using Newtonsoft.Json.Serialization;
 
 // Logger, database e impostazioni come nel worker (ValidatoreProvider.Inizializza), nella cartella
-// dell'applicazione dove LogController cerca Log.db.
+// dell'applicazione (Applicazione_NomeCartella) dove LogController cerca Log.db.
 string cartella = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "LANDERIOValidatore");
 Directory.CreateDirectory(cartella);
 var logger = new Logger(Path.Combine(cartella, "Log.db"), 2);
 Root.Configura(logger, cartella, cartella, "Log");
-var configurazioniWorkspace = ServiceProvider.ApplicazioneService.LetturaConfigurazioniWorkspace(new LetturaConfigurazioniWorkspaceInput()).ConfigurazioniWorkspace;
+var configurazioniWorkspace = LANDERIO.Validatore.WebApi.ServiceProvider.ApplicazioneService.LetturaConfigurazioniWorkspace(new LetturaConfigurazioniWorkspaceInput()).ConfigurazioniWorkspace;
 
 var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddSingleton<ILogger>(logger).AddSingleton(new AppData()).AddSingleton(configurazioniWorkspace);

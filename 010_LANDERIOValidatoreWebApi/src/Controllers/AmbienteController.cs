@@ -100,7 +100,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
 
             // The root path is rebuilt here rather than read from AppData.CurrentPath. After a
             // previous run, CurrentPath points to that run's processing folder, not the root.
-            var serviceInput = new I.AvvioFlussoDiElaborazioneInput(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ConfigurazioniWorkspace.Applicazione_NomeCartella), AppData.Password, silent: false, AppData.OS);
+            var serviceInput = new I.AvvioFlussoDiElaborazioneInput(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), ConfigurazioniWorkspace.Applicazione_NomeCartella), AppData.Password, createFolder: false, AppData.OS);
             var serviceOutput = ServiceProvider.AmbienteService.AvvioFlussoDiElaborazione(serviceInput);
 
             // From here on, CurrentPath is the processing folder. Controls extraction, XSLT

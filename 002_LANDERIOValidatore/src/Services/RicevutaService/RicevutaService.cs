@@ -71,6 +71,18 @@ namespace LANDERIO.Validatore.Services.RicevutaService
         }
 
         /// <summary>
+        /// Generazione della distinta dell'envelope (tabella pagine) nel file indicato come ricevuta
+        /// </summary>
+        public void GenerazioneEnvelopeDistinta(IO.GenerazioneEnvelopeInput input)
+        {
+            Root.Logger.ScriviLogInformativo("Generazione envelope distinta");
+
+            string distinta = Root.TrasformazioneData.TrasformazioneXSLT(input.ReplaceFile, input.Stylesheet, input.ScriptDLL, input.Ricevuta, input.XSLTRuntimeDLL);
+            if (!Root.Logger.Issues.ThereAreBlockingIssues && string.IsNullOrWhiteSpace(distinta))
+                Root.Logger.ScriviLogErrore("La generazione envelope distinta non ha restituito alcun valore");
+        }
+
+        /// <summary>
         /// Validazione envelope
         /// </summary>
         /// <param name="input">Parametri di input per la validazione dell'envelope</param>

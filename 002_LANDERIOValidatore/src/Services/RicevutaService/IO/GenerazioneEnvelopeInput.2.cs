@@ -44,6 +44,11 @@ namespace LANDERIO.Validatore.Services.RicevutaService.IO {
             this.Ricevuta = ricevuta;
             this.TimeStampRichiestaCCDMAG = timeStampRichiestaCCDMAG;
         }
+        public string LogValPath { get; set; }
+        public GenerazioneEnvelopeInput(string replaceFile, string xsltRuntimeDLL, dynamic scriptDLL, string stylesheet, string indexPath, string logValPath, string ricevuta, DateTime? timeStampRichiestaCCDMAG)
+            : this(replaceFile, xsltRuntimeDLL, (object)scriptDLL, stylesheet, indexPath, ricevuta, timeStampRichiestaCCDMAG) {
+            this.LogValPath = logValPath;
+        }
 
     }
 }
