@@ -507,7 +507,7 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService
                 numeroMassimoTentativi = configurazioni.Retry;
 
             // Paginazione chiamate servizio
-            foreach (var dataSet in DivisioneDataSet(dataSetCC, configurazioni.Paginazione))
+            foreach (var dataSet in DivisioneDataSet(dataSetCC, configurazioni?.Paginazione ?? 50))
             {
                 // The counter restarts from the caller's starting value for every page, so each
                 // page gets its own full set of attempts rather than sharing one budget. The loop
@@ -575,8 +575,8 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService
         /// <summary>
         /// Splits the rows of the first table into pages, each a schema clone holding copies of the
         /// rows. This is a lazy iterator: nothing runs, including the logging, until the caller
-        /// enumerates it. The page size must be positive, because any table with two or more rows
-        /// evaluates i % paginazione.
+        /// enumerates it. The page size must be positive, because every row evaluates
+        /// (i + 1) % paginazione.
         /// </summary>
         private static IEnumerable<DataSet> DivisioneDataSet(DataSet dataSetPosAgri, int paginazione)
         {
@@ -587,19 +587,17 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService
                 for (int i = 0; i < dataSetPosAgri.Tables[0].Rows.Count; i++)
                 {
                     singleDataset.Tables[0].Rows.Add(dataSetPosAgri.Tables[0].Rows[i].ItemArray);
-                    // A page is emitted after the row at index i when i is a positive multiple of
-                    // the page size. The first page therefore holds one extra row. With a page
-                    // size of 100 and 250 rows, the pages hold rows 0–100 (101 rows), 101–200 (100
-                    // rows) and 201–249 (49 rows).
-                    if (i == 0 || i % paginazione != 0) continue;
+                    // A page is emitted after every paginazione rows, except after the last row,
+                    // which goes to the final page. With a page size of 100 and 250 rows, the pages
+                    // hold rows 0–99, 100–199 and 200–249.
+                    if ((i + 1) % paginazione != 0 || i + 1 == dataSetPosAgri.Tables[0].Rows.Count) continue;
                     yield return singleDataset;
                     singleDataset = dataSetPosAgri.Clone();
                 }
 
                 Root.Logger.ScriviLogDebug("Fine divisione del dataset per chiamata paginata di PosAgri");
-                // The remaining rows are always emitted as a final page, even when none remain.
-                // Zero input rows give one empty page. With a page size of 100 and 201 rows, the
-                // third page is empty.
+                // The remaining rows are emitted as the final page, empty only when there are
+                // no input rows.
                 yield return singleDataset;
             }
         }
