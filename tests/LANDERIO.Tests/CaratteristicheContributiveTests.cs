@@ -1,0 +1,107 @@
+using LANDERIO.Validatore;
+using LANDERIO.Validatore.Business;
+using LANDERIO.Validatore.Common.Logging;
+using LANDERIO.Validatore.Services.AmbienteService;
+using LANDERIO.Validatore.Services.AmbienteService.IO;
+using LANDERIO.Validatore.Services.CaratteristicheContributiveService;
+using LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO;
+using System.Text;
+using System.Xml.Linq;
+using Xunit;
+
+namespace LANDERIO.Tests;
+
+/// <summary>
+/// Each flow as the worker's PrelevamentoCC and EsportazioneCsvCC run it, against the stand-in
+/// server, on a prepared environment of its own.
+/// </summary>
+[Collection("Root")]
+public class CaratteristicheContributiveTests
+{
+    readonly string cartella = Directory.CreateTempSubdirectory().FullName;
+    readonly CaratteristicheContributiveService servizio = new();
+    readonly string url;
+
+    public CaratteristicheContributiveTests()
+    {
+        Root.Configura(new Logger(Path.Combine(cartella, "Log.db"), 1), cartella, cartella, "Log");
+        new AmbienteService().PreparazioneAmbienteDiLavoro(new PreparazioneAmbienteDiLavoroInput(cartella, "", new VersioneOS()));
+        url = Root.ApplicazioneData.LetturaConfigurazioniWorkspace().ENV_UrlControlli;
+    }
+
+    string Scrivi(string nome, string xml)
+    {
+        string percorso = Path.Combine(cartella, nome);
+        File.WriteAllText(percorso, xml);
+        return percorso;
+    }
+
+    string Zip => Path.Combine(cartella, "ZIP");
+
+    string Csv(byte[] file, string nome)
+    {
+        Assert.Equal(File.ReadAllBytes(Path.Combine(cartella, nome)), file);
+        return Encoding.UTF8.GetString(file);
+    }
+
+    [Fact]
+    public void Emens_MatricolaLettaArchiviataAggiuntaAlFileEdEsportata()
+    {
+        string tctl = Scrivi("TCTL.xml", "<DenunceRetributiveMensili><AziendaDichiarante><Matricola>1300000001</Matricola><AnnoMeseDenuncia>2024-01</AnnoMeseDenuncia></AziendaDichiarante></DenunceRetributiveMensili>");
+
+        var matricole = servizio.EstrazioneMatricoleEmens(new(tctl)).Matricole;
+        var lettura = servizio.LetturaCCEmens(new(matricole, url, ""));
+        var cc = XDocument.Load(servizio.ArricchimentoEmens(new(Zip, tctl)).CCFile).Descendants("CaratteristicheContributive").Single();
+        string csv = Csv(servizio.EsportazioneCsvCCEmens(new(lettura.CCModel, Path.Combine(cartella, "CCEmens.csv"))).File, "CCEmens.csv");
+
+        Assert.Equal(202401, Assert.Single(matricole).PeriodoCompetenzaInizio);
+        Assert.Equal(["70501", "2H", "3N"], cc.Elements().Select(e => e.Value));
+        Assert.StartsWith("Id|TipoCC|Matricola|AnnoMese|CSC|StringaCA|", csv);
+        Assert.Contains("|Emens_ListaDenunceIndividuali|1300000001|2024-01|70501|2H,3N|1300|1301|01234567897|", csv);
+        Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
+    }
+
+    [Fact]
+    public void PosContributiva_MatricolaLettaArchiviataAggiuntaAlFileEdEsportata()
+    {
+        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-02</AnnoMeseDenuncia><CFAzienda>02345678904</CFAzienda><PosContributiva><Matricola>5100000002</Matricola></PosContributiva></Azienda></DenunceMensili>");
+
+        var matricole = servizio.EstrazioneMatricolePosContributive(new(tctl)).Matricole;
+        var lettura = servizio.LetturaCCPosContributive(new(matricole, url, "", ""));
+        var cc = XDocument.Load(servizio.ArricchimentoCCPosContributive(new(Zip, tctl)).CCFile).Descendants("PosContributiva").Single().Element("CaratteristicheContributive");
+        string csv = Csv(servizio.EsportazioneCsvCCPosContributive(new(lettura.CCModel, Path.Combine(cartella, "CCPosContributive.csv"))).File, "CCPosContributive.csv");
+
+        Assert.Equal(["S", "11101"], cc.Elements().Take(2).Select(e => e.Value));
+        Assert.Equal(["5101", "5102"], cc.Elements("UO").Select(e => e.Value));
+        Assert.Equal("2024-02-01", cc.Element("PeriodoInterruzione").Attribute("Inizio").Value);
+        Assert.Contains("|Uniemens_PosContributive|5100000002|2024-02|11101|1B|5100|5101,5102|02345678904|2015-06-01|", csv);
+        Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
+    }
+
+    [Fact]
+    public void MatricolaSconosciutaAlServizio_RestaSenzaCaratteristiche()
+    {
+        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-02</AnnoMeseDenuncia><PosContributiva><Matricola>9999999999</Matricola></PosContributiva><PosContributiva><Matricola>2800000003</Matricola></PosContributiva></Azienda></DenunceMensili>");
+
+        var lettura = servizio.LetturaCCPosContributive(new(servizio.EstrazioneMatricolePosContributive(new(tctl)).Matricole, url, "", ""));
+        var posizioni = XDocument.Load(servizio.ArricchimentoCCPosContributive(new(Zip, tctl)).CCFile).Descendants("PosContributiva");
+
+        Assert.Equal("2800000003", Assert.Single(lettura.CCModel).Matricola);
+        Assert.Equal([false, true], posizioni.Select(p => p.Element("CaratteristicheContributive") != null));
+        Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
+    }
+
+    [Fact]
+    public void PosSportSpet_AttivitaLetteArchiviateEdEsportate()
+    {
+        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-03</AnnoMeseDenuncia><PosSportSpet><CodiceGruppo>0012345</CodiceGruppo><NumeroAttivita>002</NumeroAttivita></PosSportSpet></Azienda></DenunceMensili>");
+
+        var lettura = servizio.LetturaCCPosSportSpet(new(servizio.EstrazioneMatricolePosSportSpet(new(tctl)).PosSportSpetDataSet, 0, 3, url, ""));
+        string csv = Csv(servizio.EsportazioneCsvCCPosSportSpet(new(Path.Combine(cartella, "CCPosSportSpet.csv"), lettura.ListaCCPosSportSpet)).File, "CCPosSportSpet.csv");
+
+        var attivita = Assert.Single(lettura.ListaCCPosSportSpet);
+        Assert.Equal(("ORCHESTRA DI PROVA", "045", "2024-03"), (attivita.Denominazione, attivita.CodiceCategoria, attivita.Periodo));
+        Assert.Equal("CodiceGruppo|NumeroAttivita|Periodo|Denominazione|CodiceCategoria\n0012345|002|2024-03|ORCHESTRA DI PROVA|045\n", csv.ReplaceLineEndings("\n"));
+        Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
+    }
+}
