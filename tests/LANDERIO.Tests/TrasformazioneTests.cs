@@ -37,9 +37,11 @@ public class TrasformazioneTests
         Scrivi("XSLT/UNIEMENS_TCTL.xslt", Xsl + "<msxsl:script language='C#' implements-prefix='user'><![CDATA[ public string Normalizza(string s) { return s.Trim().ToUpper(); } ]]></msxsl:script>"
             + "<xsl:template match='@*|node()'><xsl:copy><xsl:apply-templates select='@*|node()'/></xsl:copy></xsl:template>"
             + "<xsl:template match='CFLavoratore/text()'><xsl:value-of select='user:Normalizza(.)'/></xsl:template></xsl:stylesheet>");
-        Scrivi("XSD/UNIEMensInd.xsd", "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='DenunceMensili'><xs:complexType><xs:sequence><xs:element name='Azienda'><xs:complexType><xs:sequence>"
+        // The schema takes the tax code's type from a second file (xs:include).
+        Scrivi("XSD/Tipi.xsd", "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:simpleType name='CF'><xs:restriction base='xs:string'><xs:pattern value='[A-Z0-9]{16}'/></xs:restriction></xs:simpleType></xs:schema>");
+        Scrivi("XSD/UNIEMensInd.xsd", "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:include schemaLocation='Tipi.xsd'/><xs:element name='DenunceMensili'><xs:complexType><xs:sequence><xs:element name='Azienda'><xs:complexType><xs:sequence>"
             + "<xs:element name='AnnoMeseDenuncia' type='xs:gYearMonth'/><xs:element name='CFAzienda'/><xs:element name='PosContributiva'><xs:complexType><xs:sequence><xs:element name='Matricola'/>"
-            + "<xs:element name='DenunciaIndividuale'><xs:complexType><xs:sequence><xs:element name='CFLavoratore'><xs:simpleType><xs:restriction base='xs:string'><xs:pattern value='[A-Z0-9]{16}'/></xs:restriction></xs:simpleType></xs:element>"
+            + "<xs:element name='DenunciaIndividuale'><xs:complexType><xs:sequence><xs:element name='CFLavoratore' type='CF'/>"
             + "<xs:element name='Imponibile' type='xs:decimal'/></xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:sequence></xs:complexType></xs:element></xs:schema>");
         // The extended checks read the ceiling from a side file of the controls (document()).
         Scrivi("XML/Massimali.xml", "<Massimali Imponibile='1000'/>");

@@ -37,6 +37,7 @@ namespace LANDERIO.Validatore.Data.SQLite
                 var valori = new Dictionary<string, string>();
                 string elemento = null;
                 var settings = new XmlReaderSettings { ValidationType = ValidationType.Schema };
+                settings.Schemas.XmlResolver = new XmlUrlResolver();
                 settings.Schemas.Add(null, fileXSD);
                 settings.ValidationEventHandler += (s, e) => esiti.Add(new ValidazioneModel
                 {
