@@ -37,6 +37,47 @@ public class WebApiTests : IDisposable
         return JObject.Parse(await risposta.Content.ReadAsStringAsync());
     }
 
+    async Task<JToken> Passo(string azione, object body = null)
+    {
+        var risposta = await Chiama(azione, body);
+        Assert.False((bool)risposta["IsError"], azione + ": " + risposta["Esito"]);
+        return risposta["Data"];
+    }
+
+    [Fact]
+    public async Task Elaborazione_DichiarazionePosContributiva_NellOrdineDelWorker_RicevutaCodificata()
+    {
+        string xml = Path.Combine(cartella, "UniEmens_PosContributiva.xml");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/LanderioServer/samples/UniEmens_PosContributiva.xml"), xml);
+
+        foreach (var azione in new[] { "Ambiente/PreparazioneAmbienteDiLavoro", "Ambiente/AvvioFlussoDiElaborazione", "Ambiente/ScaricaControlli", "Ambiente/EstrazioneControlli" })
+            await Passo(azione);
+        await Passo("Ambiente/DeterminazioneFlussoDenunce", new { FileXmlInput = xml });
+        var flussi = await Passo("POST Ambiente/LetturaFlussoDenunce");
+        await Passo("Ambiente/AnalisiEOttimizzazioneFiles");
+        await Passo("POST Controlli/TrasformazioneTCTL");
+        var schemaIN = await Passo("Controlli/ValidazioneSchemaIN");
+        await Passo("POST CaratteristicheContributive/EstrazioneMatricolePosContributive");
+        var cc = await Passo("POST CaratteristicheContributive/LetturaCCPosContributive");
+        await Passo("CaratteristicheContributive/ArricchimentoCCPosContributive");
+        await Passo("CaratteristicheContributive/EsportazioneCsvCCPosContributive", Path.Combine(cartella, "CC"));
+        await Passo("Controlli/VerificaControlliEstesi");
+        var errori = await Passo("Controlli/LetturaErroriSemantici");
+        foreach (var azione in new[] { "EsecuzioneReplace", "GenerazioneEnvelope", "ValidazioneEnvelope", "AggiuntaContatori", "Normalizzazione", "ValidazioneSchemaOUT", "AggiuntaNamespaces", "POST CompressioneFileElaborato", "POST ArricchimentoRicevuta", "CodificaRicevuta" })
+            await Passo(azione.StartsWith("POST ") ? azione.Replace("POST ", "POST Ricevuta/") : "Ricevuta/" + azione);
+        string distinta = JsonConvert.DeserializeObject<string>(await (await client.PostAsync("/api/Ricevuta/VisualizzaLogDistinta", null)).Content.ReadAsStringAsync());
+
+        string flusso = Directory.GetDirectories(Path.Combine(cartella, "LANDERIOValidatore"), "*-*").Single();
+        Assert.True((bool)flussi["FlussiDenunce"]["PosContributiva"]);
+        Assert.Empty(schemaIN["ListaValidazioni"]);
+        Assert.Equal("1300000001", (string)cc["ListaCCPosContributive"].Single()["Matricola"]);
+        Assert.True(File.Exists(Path.Combine(cartella, "CC.csv")));
+        Assert.All(errori["ListaErrori"], e => Assert.Equal(0, (int)e["Gravita"]));
+        Assert.Single(Directory.GetFiles(flusso, "V2-*-UniEmens_PosContributiva.UniEM"));
+        Assert.Contains("Riga", File.ReadAllText(Path.Combine(flusso, "ZIP", "RicevutaDistinta.xml")));
+        Assert.StartsWith("<html", distinta);
+    }
+
     [Fact]
     public async Task Applicazione_ImpostazioniPersistiteERilette_VersioneVerificata()
     {
