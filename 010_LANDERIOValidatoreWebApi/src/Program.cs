@@ -1,5 +1,4 @@
 using LANDERIO.Validatore;
-using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Common.Logging;
 using LANDERIO.Validatore.Services.ApplicazioneService.IO;
 using LANDERIO.Validatore.WebApi;
