@@ -58,7 +58,7 @@ public class CaratteristicheContributiveTests
     [Fact]
     public void Emens_MatricolaLettaArchiviataAggiuntaAlFileEdEsportata()
     {
-        string tctl = Scrivi("TCTL.xml", "<DenunceRetributiveMensili><AziendaDichiarante><Matricola>1300000114</Matricola><AnnoMeseDenuncia>2024-01</AnnoMeseDenuncia></AziendaDichiarante></DenunceRetributiveMensili>");
+        string tctl = Scrivi("TCTL.xml", "<DenunceRetributiveMensili><AziendaDichiarante><Matricola>1300000001</Matricola><AnnoMeseDenuncia>2024-01</AnnoMeseDenuncia></AziendaDichiarante></DenunceRetributiveMensili>");
 
         var matricole = servizio.EstrazioneMatricoleEmens(new(tctl)).Matricole;
         var lettura = servizio.LetturaCCEmens(new(matricole, url, ""));
@@ -68,14 +68,14 @@ public class CaratteristicheContributiveTests
         Assert.Equal(202401, Assert.Single(matricole).PeriodoCompetenzaInizio);
         Assert.Equal(["70501", "2H", "3N"], cc.Elements().Select(e => e.Value));
         Assert.StartsWith("Id|TipoCC|Matricola|AnnoMese|CSC|StringaCA|", csv);
-        Assert.Contains("|Emens_ListaDenunceIndividuali|1300000114|2024-01|70501|2H,3N|1300|1301|01234567897|", csv);
+        Assert.Contains("|Emens_ListaDenunceIndividuali|1300000001|2024-01|70501|2H,3N|1300|1301|01234567897|", csv);
         Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
     }
 
     [Fact]
     public void PosContributiva_MatricolaLettaArchiviataAggiuntaAlFileEdEsportata()
     {
-        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-02</AnnoMeseDenuncia><CFAzienda>02345678904</CFAzienda><PosContributiva><Matricola>5100000253</Matricola></PosContributiva></Azienda></DenunceMensili>");
+        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-02</AnnoMeseDenuncia><CFAzienda>02345678904</CFAzienda><PosContributiva><Matricola>5100000002</Matricola></PosContributiva></Azienda></DenunceMensili>");
 
         var matricole = servizio.EstrazioneMatricolePosContributive(new(tctl)).Matricole;
         var lettura = servizio.LetturaCCPosContributive(new(matricole, url, "", ""));
@@ -85,19 +85,19 @@ public class CaratteristicheContributiveTests
         Assert.Equal(["S", "11101"], cc.Elements().Take(2).Select(e => e.Value));
         Assert.Equal(["5101", "5102"], cc.Elements("UO").Select(e => e.Value));
         Assert.Equal("2024-02-01", cc.Element("PeriodoInterruzione").Attribute("Inizio").Value);
-        Assert.Contains("|Uniemens_PosContributive|5100000253|2024-02|11101|1B|5100|5101,5102|02345678904|2015-06-01|", csv);
+        Assert.Contains("|Uniemens_PosContributive|5100000002|2024-02|11101|1B|5100|5101,5102|02345678904|2015-06-01|", csv);
         Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
     }
 
     [Fact]
     public void MatricolaSconosciutaAlServizio_RestaSenzaCaratteristiche()
     {
-        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-02</AnnoMeseDenuncia><PosContributiva><Matricola>9999999999</Matricola></PosContributiva><PosContributiva><Matricola>2800000321</Matricola></PosContributiva></Azienda></DenunceMensili>");
+        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-02</AnnoMeseDenuncia><PosContributiva><Matricola>9999999999</Matricola></PosContributiva><PosContributiva><Matricola>2800000003</Matricola></PosContributiva></Azienda></DenunceMensili>");
 
         var lettura = servizio.LetturaCCPosContributive(new(servizio.EstrazioneMatricolePosContributive(new(tctl)).Matricole, url, "", ""));
         var posizioni = XDocument.Load(servizio.ArricchimentoCCPosContributive(new(Zip, tctl)).CCFile).Descendants("PosContributiva");
 
-        Assert.Equal("2800000321", Assert.Single(lettura.CCModel).Matricola);
+        Assert.Equal("2800000003", Assert.Single(lettura.CCModel).Matricola);
         Assert.Equal([false, true], posizioni.Select(p => p.Element("CaratteristicheContributive") != null));
         Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
     }
