@@ -43,8 +43,8 @@
           </xsl:when>
           <xsl:when test="(Contributo - Imponibile * $tc/Aliquota div 100) &gt; 1 or (Imponibile * $tc/Aliquota div 100 - Contributo) &gt; 1">
             <xsl:call-template name="Errore"><xsl:with-param name="gravita" select="2"/><xsl:with-param name="contesto" select="'PosContributiva/DenunciaIndividuale'"/>
-              <xsl:with-param name="codice" select="'E201 Contributo non congruente con l''imponibile'"/><xsl:with-param name="dato" select="'Contributo'"/><xsl:with-param name="valore" select="Contributo"/>
-              <xsl:with-param name="msg" select="concat('Il contributo atteso con l''aliquota del ', $tc/Aliquota, '% è ', format-number(Imponibile * $tc/Aliquota div 100, '0.00'))"/></xsl:call-template>
+              <xsl:with-param name="codice" select="&quot;E201 Contributo non congruente con l'imponibile&quot;"/><xsl:with-param name="dato" select="'Contributo'"/><xsl:with-param name="valore" select="Contributo"/>
+              <xsl:with-param name="msg" select="concat(&quot;Il contributo atteso con l'aliquota del &quot;, $tc/Aliquota, '% è ', format-number(Imponibile * $tc/Aliquota div 100, '0.00'))"/></xsl:call-template>
           </xsl:when>
         </xsl:choose>
         <xsl:if test="TipoContribuzione != '00' and not($compQualTC/Row[qualifica = $qualifica and tipocontrib = current()/TipoContribuzione])">
@@ -71,7 +71,7 @@
       <xsl:for-each select="//PosSportSpet[not(CarContrPosSportSpet/CodiceCategoria != '')]">
         <xsl:call-template name="Errore"><xsl:with-param name="gravita" select="3"/><xsl:with-param name="contesto" select="'PosSportSpet'"/>
           <xsl:with-param name="codice" select="'E400 Attività non censita'"/><xsl:with-param name="dato" select="'NumeroAttivita'"/><xsl:with-param name="valore" select="NumeroAttivita"/>
-          <xsl:with-param name="msg" select="concat('L''attività ', NumeroAttivita, ' del gruppo ', CodiceGruppo, ' non risulta negli archivi')"/></xsl:call-template>
+          <xsl:with-param name="msg" select="concat(&quot;L'attività &quot;, NumeroAttivita, ' del gruppo ', CodiceGruppo, ' non risulta negli archivi')"/></xsl:call-template>
       </xsl:for-each>
       <xsl:for-each select="//ListaPosPA/PosPA/Iscritto">
         <xsl:choose>
@@ -83,7 +83,7 @@
           <xsl:when test="not(../CaratteristicheContributivePubblico/CodiceEnte/Controllo/Attributi[Codice = current()/Gestione])">
             <xsl:call-template name="Errore"><xsl:with-param name="gravita" select="3"/><xsl:with-param name="contesto" select="'ListaPosPA/PosPA/Iscritto'"/>
               <xsl:with-param name="codice" select="'E501 Gestione non ammessa'"/><xsl:with-param name="dato" select="'Gestione'"/><xsl:with-param name="valore" select="Gestione"/>
-              <xsl:with-param name="msg" select="concat('La gestione ', Gestione, ' non è ammessa per l''ente dichiarante')"/></xsl:call-template>
+              <xsl:with-param name="msg" select="concat('La gestione ', Gestione, &quot; non è ammessa per l'ente dichiarante&quot;)"/></xsl:call-template>
           </xsl:when>
         </xsl:choose>
       </xsl:for-each>

@@ -23,8 +23,8 @@
         </xsl:if>
         <xsl:if test="$aliquota and ((Contributo - Imponibile * $aliquota div 100) &gt; 1 or (Imponibile * $aliquota div 100 - Contributo) &gt; 1)">
           <xsl:call-template name="Errore"><xsl:with-param name="gravita" select="2"/><xsl:with-param name="contesto" select="'AziendaDichiarante/DenunciaIndividuale'"/>
-            <xsl:with-param name="codice" select="'E201 Contributo non congruente con l''imponibile'"/><xsl:with-param name="dato" select="'Contributo'"/><xsl:with-param name="valore" select="Contributo"/>
-            <xsl:with-param name="msg" select="concat('Il contributo atteso con l''aliquota del ', $aliquota, '% è ', format-number(Imponibile * $aliquota div 100, '0.00'))"/></xsl:call-template>
+            <xsl:with-param name="codice" select="&quot;E201 Contributo non congruente con l'imponibile&quot;"/><xsl:with-param name="dato" select="'Contributo'"/><xsl:with-param name="valore" select="Contributo"/>
+            <xsl:with-param name="msg" select="concat(&quot;Il contributo atteso con l'aliquota del &quot;, $aliquota, '% è ', format-number(Imponibile * $aliquota div 100, '0.00'))"/></xsl:call-template>
         </xsl:if>
       </xsl:for-each>
       <xsl:for-each select="/*">
