@@ -1,17 +1,5 @@
-using Community.CsharpSqlite;
 using LANDERIO.Validatore.Business;
-using LANDERIO.Validatore.Core;
-using LANDERIO.Validatore.Core.BusinessLogic;
-using LANDERIO.Validatore.Core.BusinessLogic.Forzati;
-using LANDERIO.Validatore.Core.DataAccess;
-using LANDERIO.Validatore.Core.Util;
-using LANDERIO.Validatore.Core.Util.Compressione;
-using LANDERIO.Validatore.DataAccess.Model;
 using LANDERIO.Validatore.Entities;
-using Microsoft.Data.SqlClient;
-using Microsoft.Data.SqlClient.Server;
-using QuestPDF.Drawing;
-using Serilog;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,8 +7,6 @@ using System.Net.WebSockets;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using Validatore.Core.BusinessLogic;
-using Validatore.CustomErrors;
 
 namespace LANDERIO.ValidatoreAuto.Worker
 {

@@ -1,6 +1,5 @@
 using LANDERIO.ValidatoreAuto.Commons.Interfaces;
 using LANDERIO.ValidatoreAuto.Commons.Log;
-using LANDERIO.ValidatoreAuto.Worker.Models.RemoteAdminWS;
 using LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface;
 using LANDERIO.ValidatoreAuto.Worker.Providers;
 using System;
@@ -222,7 +221,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
 
             if (
                 state.Is(ProgramExitCodes.WORKER_PreparingInterfaceFlow) ||
-                state.Is(ProgramExitCodes.WORKER_PreparingInterfaceFlow)
+                state.Is(ProgramExitCodes.WORKER_PreparingFlatFlow)
                 )
             {
                 try
@@ -607,9 +606,9 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                             // The check indexes are reloaded for every file and
                                             // re-linked to Ambiente, as the restored objects do
                                             // not carry that link.
-                                            VP.IXML.Ambiente.EMensIndex = Index.Restore(VP.LetturaVFileIndexEmens());
+                                            VP.IXML.Ambiente.EMensIndex = Models.XmlInterface.Index.Restore(VP.LetturaVFileIndexEmens());
                                             VP.IXML.Ambiente.EMensIndex.Ambiente = VP.IXML.Ambiente;
-                                            VP.IXML.Ambiente.UniEmensIndex = Index.Restore(VP.LetturaVFileIndexUniEmens());
+                                            VP.IXML.Ambiente.UniEmensIndex = Models.XmlInterface.Index.Restore(VP.LetturaVFileIndexUniEmens());
                                             VP.IXML.Ambiente.UniEmensIndex.Ambiente = VP.IXML.Ambiente;
                                         }
                                         catch (Exception ex)
@@ -1173,7 +1172,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
             {
                 VP.IXML.Ambiente.PercorsoFileTemporanei = null;
             }
-            var outputPath = Path.Combine(VP.IXML.Ambiente.PercorsoOutput, string.Format($"Elaborazione_{DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss")}_Output.xml"));
+            var outputPath = Path.Combine(!string.IsNullOrWhiteSpace(VP.IXML.Ambiente.PercorsoOutput) ? VP.IXML.Ambiente.PercorsoOutput : !string.IsNullOrWhiteSpace(VP.IXML.FileDaElaborare.Percorso) ? VP.IXML.FileDaElaborare.Percorso : Path.GetDirectoryName(INTERFACE_FILE), string.Format($"Elaborazione_{DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss")}_Output.xml"));
             VP.IXML.Store(outputPath, VP.IXML);
 
             // The summary is logged only when at least one XML file was found.

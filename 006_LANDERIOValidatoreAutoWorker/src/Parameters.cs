@@ -57,7 +57,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                     {
                         interfaceOption
                     };
-            interfaceCommand.SetHandler(interfaceHandler, interfaceOption);
+            interfaceCommand.SetHandler(interfaceHandler, interfaceOption, new InvocationContextBinder());
 
 
             // Hidden from help but still accepted; when omitted, it binds as "1.0".
@@ -207,7 +207,8 @@ namespace LANDERIO.ValidatoreAuto.Worker
                     proxyPassOption,
                     proxyDomainOption,
                     proxyServerOption,
-                    proxyPortOption));
+                    proxyPortOption),
+                new InvocationContextBinder());
 
             RootCommand rootCommand = new RootCommand();
             rootCommand.AddCommand(interfaceCommand);
@@ -411,6 +412,15 @@ namespace LANDERIO.ValidatoreAuto.Worker
                     Server = bindingContext.ParseResult.GetValueForOption(_proxyServer),
                     Port = bindingContext.ParseResult.GetValueForOption(_proxyPort),
                 };
+        }
+
+        /// <summary>
+        /// Hands the handlers the InvocationContext of the run, as one more bound parameter.
+        /// </summary>
+        public class InvocationContextBinder : BinderBase<InvocationContext>
+        {
+            protected override InvocationContext GetBoundValue(BindingContext bindingContext) =>
+                (InvocationContext)bindingContext.GetService(typeof(InvocationContext));
         }
 
         public class FileDaElaborareArgument

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.CommandLine.Invocation;
-using LANDERIO.ValidatoreAuto.Commons.Exceptions;
 using LANDERIO.ValidatoreAuto.Commons.Interfaces;
 using Newtonsoft.Json.Linq;
 using System.Reflection;

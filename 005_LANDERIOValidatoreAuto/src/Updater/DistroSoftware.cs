@@ -22,4 +22,16 @@ namespace LANDERIO.ValidatoreAuto.Updater
         }
     }
 
+    /// <summary>
+    /// Voce del manifest per una piattaforma: versione distribuita e URL del pacchetto di aggiornamento.
+    /// </summary>
+    public class Win
+    {
+        public string version { get; set; }
+        public string update { get; set; }
+    }
+
+    public class Darwin : Win { }
+
+    public class Linux : Win { }
 }

@@ -1,4 +1,3 @@
-using LANDERIO.ValidatoreAuto.Exceptions;
 
 namespace LANDERIO.ValidatoreAuto.Utils
 {

@@ -632,7 +632,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             dynamic _scriptDLL = AppData.ScriptDLL;
 
             var input = new EstrazioneAziendePosPaInput(_percorsoControlli, _xLST, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, AppData.TCTLFile);
-            var output = this.ServiceProvider.CaratteristicheContributiveService.EstrazioneAziendePosPa(input);
+            var output = ServiceProvider.CaratteristicheContributiveService.EstrazioneAziendePosPa(input);
 
             AppData.Aziende = output.Aziende;
 

@@ -40,10 +40,9 @@ public enum ProgramExitCodes
   [Description("Impossibile creare il percorso di output del file XML di interfaccia.")]
   ENV_XMLInterface_UnableToCreateOutputFolder = 204,
   /// <summary>
-  /// Format placeholders {0} and {1} fill the details; "{0}}" has an unbalanced brace, so passing
-  /// this text to string.Format throws FormatException.
+  /// Format placeholders {0} and {1} fill the details.
   /// </summary>
-  [Description("File di interfaccia non valido ({0}} {1}Consultare il File di log")]
+  [Description("File di interfaccia non valido ({0}) {1}Consultare il File di log")]
   EMV_XMLInterface_NotValid = 205,
   [Description("Impossibile salvare gli errori di validazione interfaccia nel file di log \"{0}\"{1}")]
   EMV_XMLInterface_UnableToSaveValidation = 206,
@@ -81,6 +80,8 @@ public enum ProgramExitCodes
   ENV_Distro_DownloadError = 401,
   [Description("Errore nell'installazione della versione aggiornata del software.")]
   ENV_Distro_UnableToInstall = 402,
+  [Description("La versione del software non risulta aggiornata.")]
+  ENV_Distro_OutOfDate = 403,
 
   [Description("Non � stato possibile scaricare i \"Controlli\" dal server LANDERIO di riferimento.")]
   ENV_Controls_UnableToDownload = 500,
