@@ -1,5 +1,6 @@
 using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Entities;
+using QuestPDF.Drawing;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -47,5 +47,14 @@ namespace LANDERIO.ValidatoreAuto.Plug
             return null;
 
         }
+
+        /// <summary>
+        /// Native libraries of the plugin's packages (runtimes/&lt;rid&gt;/native) are resolved the same way.
+        /// </summary>
+        protected override IntPtr LoadUnmanagedDll(string unmanagedDllName)
+        {
+            string libraryPath = _resolver.ResolveUnmanagedDllToPath(unmanagedDllName);
+            return libraryPath != null ? LoadUnmanagedDllFromPath(libraryPath) : IntPtr.Zero;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using ClosedXML.Excel;
+using QuestPDF.Fluent;
 using LANDERIO.Validatore;
 using LANDERIO.Validatore.Business;
 using LANDERIO.Validatore.Common.Logging;
