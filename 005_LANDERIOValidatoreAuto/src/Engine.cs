@@ -26,11 +26,10 @@ namespace LANDERIO.ValidatoreAuto
             {
                 Logger.Write(result.Message);
                 var aggiornamento = _softwareUpdater.CheckAndInstall();
-                Logger.Write(aggiornamento.Message);
-
                 // Aggiornamento in corso altrove (20) o non riuscito (30-33): il processo termina con quell'esito.
                 if (aggiornamento.Is(ExitCode.SU_Check_AlreadyUpdating) || aggiornamento.Code >= (int)ExitCode.SU_Update_UnableToPrepareUpdates)
                     return aggiornamento;
+                Logger.Write(aggiornamento.Message);
 
                 // Dopo un aggiornamento il worker si ricarica dai nuovi file di libs/.
                 var worker = _pluginProvider.CurrentInstance(aggiornamento.Is(ExitCode.SU_Version_Newest));
