@@ -3,6 +3,7 @@ using Xunit;
 
 namespace LANDERIO.Tests;
 
+[Collection("Root")]
 public class WorkerCommandLineTests
 {
     [Fact]
