@@ -7,7 +7,11 @@ using Xunit;
 
 namespace LANDERIO.Tests;
 
-public class HostUpdaterTests : IClassFixture<StandInServer>
+/// <summary>
+/// The host's update check against the stand-in's manifest, with the URL of the host's own Config.json.
+/// </summary>
+[Collection("Root")]
+public class HostUpdaterTests
 {
     static readonly string Manifest = new ConfigJson().Get("$.UrlDistribuzioneSoftware");
 
@@ -22,13 +26,15 @@ public class HostUpdaterTests : IClassFixture<StandInServer>
     [Fact]
     public void VersioneRemotaPiuRecente_InstallataInLibs()
     {
+        var worker = typeof(ValidatoreWorker).Assembly.Location;
+        File.Copy(worker, Path.Combine(StandInServer.CartellaAggiornamento, Path.GetFileName(worker)), true);
         var updater = Updater();
         var check = updater.CheckUpdates(Manifest, "0.9");
         Assert.Equal(ExitCode.SU_Version_Newest, check.ExitCode);
 
         var libs = Path.Combine(Directory.CreateTempSubdirectory().FullName, "libs");
         Assert.Equal((int)ExitCode.SU_Version_Newest, updater.Install(check.Url, libs).Code);
-        Assert.True(File.Exists(Path.Combine(libs, PluginProvider.LIB_NAME)));
+        Assert.Equal(File.ReadAllBytes(worker), File.ReadAllBytes(Path.Combine(libs, PluginProvider.LIB_NAME)));
         Assert.False(File.Exists(Path.Combine(libs, "update.lock")));
     }
 

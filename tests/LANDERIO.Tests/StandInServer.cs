@@ -10,6 +10,8 @@ namespace LANDERIO.Tests;
 public sealed class StandInServer : IDisposable
 {
     public const string Indirizzo = "http://127.0.0.1:5180";
+    /// <summary>The folder (LANDERIO_UPDATE_DIR) whose content the stand-in serves, zipped, as the host's update package.</summary>
+    public static readonly string CartellaAggiornamento = Directory.CreateTempSubdirectory("aggiornamento").FullName;
     readonly Process processo;
 
     public StandInServer()
@@ -23,7 +25,7 @@ public sealed class StandInServer : IDisposable
         string dll = Directory.GetFiles(Path.Combine(radice.FullName, "stubs", "LanderioServer", "bin"), "LanderioServer.dll", SearchOption.AllDirectories)
             .OrderByDescending(f => AppContext.BaseDirectory.Contains(Path.Combine("bin", Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(f))))))
             .ThenByDescending(File.GetLastWriteTimeUtc).First();
-        processo = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Indirizzo}") { WorkingDirectory = Path.GetDirectoryName(dll), RedirectStandardOutput = true });
+        processo = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Indirizzo}") { WorkingDirectory = Path.GetDirectoryName(dll), RedirectStandardOutput = true, Environment = { ["LANDERIO_UPDATE_DIR"] = CartellaAggiornamento } });
         processo.OutputDataReceived += (_, _) => { };
         processo.BeginOutputReadLine();
         for (int i = 0; i < 100 && !Risponde(); i++)
