@@ -333,7 +333,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                 // anything created before noon five days earlier.
                                 if (File.GetCreationTime(d) < DateTime.Now.AddDays(-5))
                                 {
-                                    File.Delete(d);
+                                    if (Directory.Exists(d)) Directory.Delete(d, true); else File.Delete(d);
                                 }
                             }
                         }
@@ -359,7 +359,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                             {
                                 if (File.GetCreationTime(d) < DateTime.Now.AddDays(-5))
                                 {
-                                    File.Delete(d);
+                                    if (Directory.Exists(d)) Directory.Delete(d, true); else File.Delete(d);
                                 }
                             }
                         }
@@ -1072,7 +1072,8 @@ namespace LANDERIO.ValidatoreAuto.Worker
 
                                     // Error reports are produced only for forceable or blocking
                                     // errors. They go to PercorsoFilesEsito, or to an "esito"
-                                    // folder under PercorsoOutput when that is not set.
+                                    // folder under PercorsoOutput (or the input folder, as the other
+                                    // outputs) when that is not set.
                                     if (
                                             esito.RC == CodiciRitorno.ErroriForzabili ||
                                             esito.RC == CodiciRitorno.ErroriBloccanti
@@ -1081,7 +1082,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                         try
                                         {
                                             Logger.Write(fileDaElaborare.Nome + " > Salvataggio Excel e PDF degli errori");
-                                            var percorso = string.IsNullOrWhiteSpace(VP.IXML.Ambiente.PercorsoFilesEsito) ? VP.IXML.Ambiente.PercorsoOutput + Path.DirectorySeparatorChar.ToString() + "esito" : VP.IXML.Ambiente.PercorsoFilesEsito;
+                                            var percorso = string.IsNullOrWhiteSpace(VP.IXML.Ambiente.PercorsoFilesEsito) ? (string.IsNullOrWhiteSpace(VP.IXML.Ambiente.PercorsoOutput) ? VP.IXML.FileDaElaborare.Percorso : VP.IXML.Ambiente.PercorsoOutput) + Path.DirectorySeparatorChar.ToString() + "esito" : VP.IXML.Ambiente.PercorsoFilesEsito;
                                             VP.SalvaExcelPDFErrori(percorso);
                                         }
                                         catch (Exception ex)

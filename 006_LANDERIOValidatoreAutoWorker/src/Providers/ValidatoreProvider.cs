@@ -152,7 +152,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
             if (proxyRete.Modalita == ModalitaProxy.Personalizzato)
             {
-                impostazioniApplicazione.Indirizzo = proxyRete.Protocollo + proxyRete.NomeServer;
+                impostazioniApplicazione.Indirizzo = proxyRete.Protocollo + "://" + proxyRete.NomeServer;
                 impostazioniApplicazione.Dominio = proxyRete.Dominio;
                 impostazioniApplicazione.Porta = proxyRete.NumeroPorta.ToString();
                 impostazioniApplicazione.Utente = proxyRete.Utente;
@@ -349,12 +349,12 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
         internal string LetturaVFileIndexUniEmens()
         {
-            return Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
+            return Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
         }
 
         internal string LetturaVFileIndexEmens()
         {
-            return Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
+            return Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
         }
 
         /// <summary>
@@ -1373,7 +1373,9 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         {
             var suffissoFile = Path.GetFileNameWithoutExtension(AppData.XMLInput);
 
-            File.Copy(AppData.XMLInput, Path.Combine(percorsoOutput, Path.GetFileName(AppData.XMLInput)), true);
+            // Without an output folder the outputs go beside the input, which is not copied onto itself.
+            if (Path.GetFullPath(Path.Combine(percorsoOutput, Path.GetFileName(AppData.XMLInput))) != Path.GetFullPath(AppData.XMLInput))
+                File.Copy(AppData.XMLInput, Path.Combine(percorsoOutput, Path.GetFileName(AppData.XMLInput)), true);
             Directory.GetFiles(AppData.CurrentPath, "*.csv").ToList().ForEach(csv => { File.Copy(csv, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(csv)}"), true); });
             File.Copy(Path.Combine(AppData.CurrentPath, "TrasformazioneLogDistinta.html"), Path.Combine(percorsoOutput, $"{suffissoFile}_{"LogDistinta.html"}"), true);
             File.Copy(AppData.Envelope, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(AppData.Envelope)}"), true);
