@@ -40,7 +40,12 @@ public class ElaborazioneTests
 
         Assert.Equal(100, Esegui("flat", "--inputFolder", output));
 
-        Assert.Single(Directory.GetFiles(output, "V2-*-UniEmens_PosContributiva.UniEM"));
+        using (var ricevuta = System.IO.Compression.ZipFile.OpenRead(Directory.GetFiles(output, "V2-*-UniEmens_PosContributiva.UniEM").Single()))
+        {
+            // The .sgn is the MD5 of the encrypted .cry beside it.
+            byte[] Leggi(string estensione) { using var m = new MemoryStream(); ricevuta.Entries.Single(e => e.Name.EndsWith(estensione)).Open().CopyTo(m); return m.ToArray(); }
+            Assert.Equal(System.Security.Cryptography.MD5.HashData(Leggi(".cry")), Leggi(".sgn"));
+        }
         Assert.Subset(Directory.GetFiles(output).Select(Path.GetFileName).ToHashSet(), new HashSet<string> { "UniEmens_PosContributiva.xml", "UniEmens_PosContributiva_TCTLResult.xml",
             "UniEmens_PosContributiva_TCTLResult_CC.xml", "UniEmens_PosContributiva_CCPosContributive.csv", "UniEmens_PosContributiva_Ricevuta.xml", "UniEmens_PosContributiva_LogDistinta.html" });
         Assert.Contains("<EsitoElaborazione RC=\"OK\" NomeFile=\"UniEmens_PosContributiva.xml\">", Esito(output));

@@ -65,6 +65,7 @@ public class WebApiTests : IDisposable
         var errori = await Passo("Controlli/LetturaErroriSemantici");
         foreach (var azione in new[] { "EsecuzioneReplace", "GenerazioneEnvelope", "ValidazioneEnvelope", "AggiuntaContatori", "Normalizzazione", "ValidazioneSchemaOUT", "AggiuntaNamespaces", "POST CompressioneFileElaborato", "POST ArricchimentoRicevuta", "CodificaRicevuta" })
             await Passo(azione.StartsWith("POST ") ? azione.Replace("POST ", "POST Ricevuta/") : "Ricevuta/" + azione);
+        var salvata = await Passo("POST Ricevuta/SalvataggioRicevuta", Directory.CreateDirectory(Path.Combine(cartella, "Ricevute")).FullName);
         string distinta = JsonConvert.DeserializeObject<string>(await (await client.PostAsync("/api/Ricevuta/VisualizzaLogDistinta", null)).Content.ReadAsStringAsync());
 
         string flusso = Directory.GetDirectories(Path.Combine(cartella, "LANDERIOValidatore"), "*-*").Single();
@@ -74,6 +75,7 @@ public class WebApiTests : IDisposable
         Assert.True(File.Exists(Path.Combine(cartella, "CC.csv")));
         Assert.All(errori["ListaErrori"], e => Assert.Equal(0, (int)e["Gravita"]));
         Assert.Single(Directory.GetFiles(flusso, "V2-*-UniEmens_PosContributiva.UniEM"));
+        Assert.Single(Directory.GetFiles((string)salvata["BackupFile"], "V2-*-UniEmens_PosContributiva.UniEM"));
         Assert.Contains("Riga", File.ReadAllText(Path.Combine(flusso, "ZIP", "RicevutaDistinta.xml")));
         Assert.StartsWith("<html", distinta);
     }
@@ -101,6 +103,7 @@ public class WebApiTests : IDisposable
     {
         await Chiama("Ambiente/PreparazioneAmbienteDiLavoro");
         string idFlusso = (string)(await Chiama("Ambiente/AvvioFlussoDiElaborazione"))["Esito"]["IdFlusso"];
+        await Chiama("Applicazione/LetturaImpostazioniApplicazione");
 
         var log = (await Chiama("POST Log/LetturaListaLogPerFlusso"))["Data"];
         var successivo = (await Chiama("POST Log/LetturaListaLogPerFlusso"))["Data"];

@@ -277,7 +277,6 @@ namespace LANDERIO.Validatore.Data.SQlite
             try
             {
                 var hash = hashAlgorithm.ComputeHash(sourceStream);
-                hash = hashAlgorithm.ComputeHash(sourceStream);
 
                 if (hash != null)
                 {

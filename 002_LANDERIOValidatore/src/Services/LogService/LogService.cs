@@ -21,9 +21,9 @@ namespace LANDERIO.Validatore.Services.LogService {
             }
 
             if (!Root.Logger.Issues.ThereAreBlockingIssues && output.ListaLogs.Count > 0) {
-                // Last() relies on the list being ordered by id. For example, entries 5, 6 and 7
-                // give 7.
-                output.UltimoIdLog = output.ListaLogs.Last().Id;
+                // The highest id read, whatever the order of the list. For example, entries 5, 6
+                // and 7 give 7.
+                output.UltimoIdLog = output.ListaLogs.Max(l => l.Id);
             }
 
             return output;

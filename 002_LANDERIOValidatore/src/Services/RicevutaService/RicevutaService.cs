@@ -313,11 +313,13 @@ namespace LANDERIO.Validatore.Services.RicevutaService
 
             IO.SalvaRicevutaOutput output = new IO.SalvaRicevutaOutput();
 
-            // isOk is only logged; the returned output keeps IsOK false even when the save
-            // succeeds.
+            // BackupPath is the destination folder, set only when the copy succeeded.
             bool isOk = Business.FileBusiness.SalvataggioRicevuta(input.UniEMPath, input.CartellaDestinazione);
             if (!Root.Logger.Issues.ThereAreBlockingIssues && !isOk)
                 Root.Logger.ScriviLogErrore("Il salvataggio della ricevuta non è avvenuto");
+            output.IsOK = isOk;
+            if (isOk)
+                output.BackupPath = input.CartellaDestinazione;
 
             return output;
         }
