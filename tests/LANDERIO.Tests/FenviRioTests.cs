@@ -4,6 +4,8 @@ using Xunit;
 
 namespace LANDERIO.Tests;
 
+/// <summary>GestoreControlliNew keeps one static cache of the codes: these run apart from the Emens elaboration.</summary>
+[Collection("Root")]
 public class FenviRioTests
 {
     static FenviRio Crea()
