@@ -195,9 +195,9 @@ public class ServizioCC
         string tipo = Valore(req, "tipo");
         var notizie = registro.News.Where(n => n.IdApplicazione == idApplicazione && (string.IsNullOrEmpty(tipo) || n.Tipo.ToString() == tipo) && n.Visibile(DateTime.Today));
         return [new XElement(Ns + "GetNewsAvvisiResult", new XElement(News + "listaNewsAvvisi", notizie.Select(n => new XElement(News + "DatiNewsAvviso",
-            C(News, "dataFineVisualizzazione", n.DataFine), C(News, "dataInizioVisualizzazione", n.DataInizio), C(News, "descrizioneBreve", n.Titolo),
-            C(News, "descrizioneEstesa", n.Testo), C(News, "idApplicazione", n.IdApplicazione), C(News, "idNewsAvviso", n.Id),
-            C(News, "priorita", n.Tipo), C(News, "titolo", n.Titolo)))))];
+            C(News, "dataCreazione", n.DataInizio), C(News, "dataFineVisualizzazione", n.DataFine), C(News, "dataInizioVisualizzazione", n.DataInizio),
+            C(News, "descrizioneBreve", n.Titolo), C(News, "descrizioneEstesa", n.Testo), C(News, "idApplicazione", n.IdApplicazione), C(News, "idNewsAvviso", n.Id),
+            C(News, "priorita", n.Tipo), C(News, "titolo", n.Titolo), C(News, "visibilita", 1)))))];
     }
 
     XElement CarContPub(XName nome, Ente e) => new(nome,
