@@ -67,6 +67,10 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models
         public DateTime TimeStampControlli { get; set; }
 
         public string UrlInstaller { get; set; }
+        public string CurrentPathControlli { get; set; }
+        public VersioneOS OS { get; set; }
+        public DateTime? TimeStampRichiestaCCDMAG { get; set; }
+        public string XMLRicevuta { get; set; }
 
         /// <summary>
         /// Checks only that values are present, not that paths exist; the first missing value stops

@@ -1,6 +1,5 @@
 using LANDERIO.Validatore.Services.CaratteristicheContributiveService;
 using LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO;
-using LANDERIO.Validatore.WebApi.Helper;
 using LANDERIO.Validatore.WebApi.Model;
 using Microsoft.AspNetCore.Mvc;
 using System;
