@@ -1,7 +1,6 @@
 using LANDERIO.Validatore;
 using LANDERIO.Validatore.Common.Logging;
 using LANDERIO.Validatore.Services.ApplicazioneService.IO;
-using LANDERIO.Validatore.WebApi;
 using LANDERIO.Validatore.WebApi.AOP;
 using Newtonsoft.Json.Serialization;
 
@@ -11,7 +10,7 @@ string cartella = Path.Combine(Environment.GetFolderPath(Environment.SpecialFold
 Directory.CreateDirectory(cartella);
 var logger = new Logger(Path.Combine(cartella, "Log.db"), 2);
 Root.Configura(logger, cartella, cartella, "Log");
-var configurazioniWorkspace = LANDERIO.Validatore.WebApi.ServiceProvider.ApplicazioneService.LetturaConfigurazioniWorkspace(new LetturaConfigurazioniWorkspaceInput()).ConfigurazioniWorkspace;
+var configurazioniWorkspace = ServiceProvider.ApplicazioneService.LetturaConfigurazioniWorkspace(new LetturaConfigurazioniWorkspaceInput()).ConfigurazioniWorkspace;
 
 var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddSingleton<ILogger>(logger).AddSingleton(new AppData()).AddSingleton(configurazioniWorkspace);
