@@ -55,7 +55,7 @@ namespace LANDERIO.Validatore.Common.Logging
         {
             if (!MonitoraFenviRio)
                 return;
-            var metodo = new StackFrame(1).GetMethod()?.Name ?? "";
+            var metodo = Chiamante()?.Name ?? "";
             Metodi[metodo] = Metodi.TryGetValue(metodo, out var n) ? n + 1 : 1;
         }
         /// <summary>
@@ -82,14 +82,18 @@ namespace LANDERIO.Validatore.Common.Logging
         public void ScriviLogCritico(string messaggio, Exception ex = null) => Scrivi(LIVELLO_LOG.Stop, messaggio, ex);
         #endregion
 
+        /// <summary>
+        /// The first method on the stack outside the Logger, whatever the JIT inlined.
+        /// </summary>
+        private static System.Reflection.MethodBase Chiamante() => new StackTrace().GetFrames().Select(f => f.GetMethod()).FirstOrDefault(m => m?.DeclaringType != typeof(Logger));
+
         private void Scrivi(LIVELLO_LOG livelloLog, string messaggio, Exception ex)
         {
             if (livelloLog >= LIVELLO_LOG.Error)
                 Issues.Add((int)livelloLog, ex == null ? messaggio : $"{messaggio}: {ex.Message}");
             if ((int)livelloLog < livello)
                 return;
-            // Frame 2 is the caller of the public ScriviLog* method.
-            var metodo = new StackFrame(2).GetMethod();
+            var metodo = Chiamante();
             using var connection = new SqliteConnection(connectionString);
             connection.Open();
             using var command = connection.CreateCommand();
