@@ -26,7 +26,7 @@ namespace LANDERIO.Validatore.Services.AmbienteService
 
         /// <summary>
         /// The run works in a new folder under the base folder, named after its IdFlusso, which the
-        /// logger then writes on every row; IdLog 0 reads the log of the run from its first row.
+        /// logger then writes on every row; IdLog 0 reads the latest rows of the run's log.
         /// </summary>
         public AvvioFlussoDiElaborazioneOutput AvvioFlussoDiElaborazione(AvvioFlussoDiElaborazioneInput input)
         {

@@ -79,7 +79,7 @@ namespace LANDERIO.Validatore.Services.ApplicazioneService
         }
 
         /// <summary>
-        /// The proxy script is downloaded without a proxy into the folder ScriptProxyPath, under
+        /// The proxy script is downloaded without the proxy of the settings into the folder ScriptProxyPath, under
         /// the name it has in the URL.
         /// </summary>
         public LetturaScriptProxyOutput LetturaScriptProxy(LetturaScriptProxyInput input)
