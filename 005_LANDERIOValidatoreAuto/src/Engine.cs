@@ -31,8 +31,8 @@ namespace LANDERIO.ValidatoreAuto
                     return aggiornamento;
                 Logger.Write(aggiornamento.Message);
 
-                // Dopo un aggiornamento il worker si ricarica dai nuovi file di libs/.
-                var worker = _pluginProvider.CurrentInstance(aggiornamento.Is(ExitCode.SU_Version_Newest));
+                // Dopo un aggiornamento SoftwareUpdater ha già ricaricato il worker dai nuovi file di libs/.
+                var worker = _pluginProvider.CurrentInstance();
                 Logger.Write("Versione worker: {0}", worker.Version);
                 result = worker.Run(args);
             }
