@@ -11,19 +11,19 @@ string radice = AppContext.BaseDirectory;
 var registro = Registro.Carica(Path.Combine(radice, "data", "registro.json"));
 var servizio = new ServizioCC(registro, Path.Combine(radice, "controlli"));
 
-// Versions are read at every request from data/versions.json (or the file LANDERIO_VERSIONS_FILE names).
-JsonNode Versioni() => JsonNode.Parse(File.ReadAllText(Environment.GetEnvironmentVariable("LANDERIO_VERSIONS_FILE") ?? Path.Combine(radice, "data", "versions.json")));
+// Versions are read at every request from data/versions.json.
+JsonNode Versioni() => JsonNode.Parse(File.ReadAllText(Path.Combine(radice, "data", "versions.json")));
 string Base(HttpContext ctx) => $"{ctx.Request.Scheme}://{ctx.Request.Host}/distribuzioni";
 
 app.MapGet("/distribuzioni/validatore.json", (HttpContext ctx) =>
 {
     var v = Versioni();
-    string pacchetto = Base(ctx) + "/auto/update.zip", readme = Base(ctx) + "/readme.txt";
+    string pacchetto = Base(ctx) + "/auto/update.zip";
     var manifesto = new JsonObject();
     foreach (var chiave in new[] { "win32-10-prod", "win32-8-prod", "win32-7-prod", "linux-prod", "darwin-prod" })
-        manifesto[chiave] = new JsonObject { ["readme"] = readme, ["installx86"] = pacchetto, ["installx64"] = pacchetto, ["dataAggiornamento"] = (string)v["dataAggiornamento"], ["version"] = (string)v["validatore"] };
+        manifesto[chiave] = new JsonObject { ["installx86"] = pacchetto, ["installx64"] = pacchetto, ["dataAggiornamento"] = (string)v["dataAggiornamento"], ["version"] = (string)v["validatore"] };
     foreach (var chiave in new[] { "win32-x64-prod", "darwin-x64-prod", "linux-x64-prod" })
-        manifesto[chiave] = new JsonObject { ["readme"] = readme, ["update"] = pacchetto, ["install"] = pacchetto, ["version"] = (string)v["validatore"] };
+        manifesto[chiave] = new JsonObject { ["update"] = pacchetto, ["install"] = pacchetto, ["version"] = (string)v["validatore"] };
     return Results.Text(manifesto.ToJsonString(), "application/json");
 });
 
@@ -32,14 +32,8 @@ app.MapGet("/distribuzioni/auto.json", (HttpContext ctx) =>
     var v = Versioni();
     var manifesto = new JsonObject();
     foreach (var os in new[] { "win32", "darwin", "linux" })
-        manifesto[$"auto-{os}-x64-prod"] = new JsonObject { ["readme"] = Base(ctx) + "/readme.txt", ["update"] = Base(ctx) + "/auto/update.zip", ["install"] = Base(ctx) + "/auto/update.zip", ["version"] = (string)v["auto"] };
+        manifesto[$"auto-{os}-x64-prod"] = new JsonObject { ["update"] = Base(ctx) + "/auto/update.zip", ["version"] = (string)v["auto"] };
     return Results.Text(manifesto.ToJsonString(), "application/json");
-});
-
-app.MapGet("/distribuzioni/readme.txt", () =>
-{
-    var v = Versioni();
-    return Results.Text($"LANDERIO Validatore {v["validatore"]} del {v["dataAggiornamento"]}, controlli {v["VersCtrl"]}, protocollo {v["VersProt"]}\n");
 });
 
 app.MapGet("/distribuzioni/Index.xml", () =>
