@@ -1113,11 +1113,11 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                     VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Attenzione, false, $"Il file {VP.IXML.Ambiente.File_UNIEMENSInputFilePath}, presente nel percorso di elaborazione {VP.IXML.FileDaElaborare.Percorso}, è stato scartato in quanto corrisponde al file di interfaccia");
                                 }
                             }
-                            else
-                            {
-                                VP.IXML.Riepilogo.FlussiEsclusi += 1;
-                                VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Info, false, $"Il file {fileDaElaborare.Percorso}, presente nel percorso di elaborazione {VP.IXML.FileDaElaborare.Percorso}, è stato scartato in quanto specificato nelle Eccezioni");
-                            }
+                        }
+                        else
+                        {
+                            VP.IXML.Riepilogo.FlussiEsclusi += 1;
+                            VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Info, false, $"Il file {fileDaElaborare.Percorso}, presente nel percorso di elaborazione {VP.IXML.FileDaElaborare.Percorso}, è stato scartato in quanto specificato nelle Eccezioni");
                         }
                     }
                     catch (InvalidDataException ex)
@@ -1140,6 +1140,9 @@ namespace LANDERIO.ValidatoreAuto.Worker
             // replace the exit state already set.
             try
             {
+                // The output folder is made here too, for runs in which no file reached the output
+                // save: the log copy and the result XML below are written into it.
+                if (!string.IsNullOrWhiteSpace(VP.IXML.Ambiente.PercorsoOutput)) Directory.CreateDirectory(VP.IXML.Ambiente.PercorsoOutput);
                 VP.ChiudiConnessioni();
                 VP.EliminaControlli();
                 // The database log goes to PercorsoOutput when set, otherwise to the input folder.

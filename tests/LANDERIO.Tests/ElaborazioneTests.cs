@@ -67,6 +67,35 @@ public class ElaborazioneTests
     }
 
     [Fact]
+    public void Interface_FileNelleEccezioni_EsclusoConIlMessaggio()
+    {
+        string input = Ingresso("UniEmens_PosContributiva.xml", "UniEmens_ErroriBloccanti.xml"), output = Cartella("out"), file = Path.Combine(radice, "Conf.xml");
+        File.WriteAllText(file, $"<UniEMensIndivAutoInterface><Ambiente><RitornoProgramma>OK</RitornoProgramma><VersioneProtocolloInterfaccia>1.0</VersioneProtocolloInterfaccia><PercorsoOutput>{output}</PercorsoOutput>" +
+            "<AbilitaForzaturaAutomatica>NO</AbilitaForzaturaAutomatica><SeparaPercorsiOutput>NO</SeparaPercorsiOutput><EchoMessaggiSuConsole>NO</EchoMessaggiSuConsole><MessaggiVerbosi>NO</MessaggiVerbosi></Ambiente>" +
+            $"<FileDaElaborare Modalita=\"Esecuzione\"><Percorso>{input}</Percorso><Eccezioni>UniEmens_ErroriBloccanti.xml</Eccezioni></FileDaElaborare></UniEMensIndivAutoInterface>");
+
+        Assert.Equal(101, Esegui("interface", "--file", file));
+
+        var esito = XDocument.Parse(Esito(output));
+        Assert.Equal(("1", "1"), ((string)esito.Descendants("FlussiEsclusi").Single(), (string)esito.Descendants("FlussiElaboratiCorrettamente").Single()));
+        Assert.Contains(esito.Descendants("Messaggio"), m => m.Value.Contains("UniEmens_ErroriBloccanti.xml") && m.Value.Contains("scartato in quanto specificato nelle Eccezioni"));
+    }
+
+    /// <summary>No file reaches the output save, so the output folder is made only for the log copy and the result.</summary>
+    [Fact]
+    public void Flat_DichiarazioneNonValidaVersoCartellaNuova_101EsitoELogNellaCartella()
+    {
+        string input = Ingresso("UniEmens_PosContributiva.xml"), output = Cartella("out");
+        string campione = Path.Combine(input, "UniEmens_PosContributiva.xml");
+        File.WriteAllText(campione, File.ReadAllText(campione).Replace("<CFMittente>01234567897</CFMittente>", ""));
+
+        Assert.Equal(101, Esegui("flat", "--inputFolder", input, "--outputFolder", output));
+
+        Assert.Contains("<FlussiNonValidi>1</FlussiNonValidi>", Esito(output));
+        Assert.Single(Directory.GetFiles(output, "Log-*.db"));
+    }
+
+    [Fact]
     public void Flat_ErroriForzabiliEBloccanti_101LogValERapportiInEsito()
     {
         string input = Ingresso("UniEmens_ErroriForzabili.xml", "UniEmens_ErroriBloccanti.xml");
