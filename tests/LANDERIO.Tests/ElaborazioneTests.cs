@@ -30,6 +30,15 @@ public class ElaborazioneTests
 
     static int Esegui(params string[] args) => new ValidatoreWorker().Run(args).Code;
 
+    /// <summary>Writes an interface file sending the output to <paramref name="output"/>, with the given FileDaElaborare.</summary>
+    static string Interfaccia(string file, string output, string fileDaElaborare)
+    {
+        File.WriteAllText(file, $"<UniEMensIndivAutoInterface><Ambiente><RitornoProgramma>OK</RitornoProgramma><VersioneProtocolloInterfaccia>1.0</VersioneProtocolloInterfaccia><PercorsoOutput>{output}</PercorsoOutput>" +
+            "<AbilitaForzaturaAutomatica>NO</AbilitaForzaturaAutomatica><SeparaPercorsiOutput>NO</SeparaPercorsiOutput><EchoMessaggiSuConsole>NO</EchoMessaggiSuConsole><MessaggiVerbosi>NO</MessaggiVerbosi></Ambiente>" +
+            fileDaElaborare + "</UniEMensIndivAutoInterface>");
+        return file;
+    }
+
     static string Esito(string cartella) => File.ReadAllText(Directory.GetFiles(cartella, "Elaborazione_*_Output.xml").Single());
 
     /// <summary>Without --outputFolder every output goes beside the input files.</summary>
@@ -55,12 +64,9 @@ public class ElaborazioneTests
     [Fact]
     public void Interface_FileDiInterfaccia_ElaboraLaSuaCartellaTranneSeStesso()
     {
-        string input = Ingresso("UniEmens_PosContributiva.xml"), output = Cartella("out"), file = Path.Combine(input, "Conf.xml");
-        File.WriteAllText(file, $"<UniEMensIndivAutoInterface><Ambiente><RitornoProgramma>OK</RitornoProgramma><VersioneProtocolloInterfaccia>1.0</VersioneProtocolloInterfaccia><PercorsoOutput>{output}</PercorsoOutput>" +
-            "<AbilitaForzaturaAutomatica>NO</AbilitaForzaturaAutomatica><SeparaPercorsiOutput>NO</SeparaPercorsiOutput><EchoMessaggiSuConsole>NO</EchoMessaggiSuConsole><MessaggiVerbosi>NO</MessaggiVerbosi></Ambiente>" +
-            "<FileDaElaborare Modalita=\"Esecuzione\" /></UniEMensIndivAutoInterface>");
+        string input = Ingresso("UniEmens_PosContributiva.xml"), output = Cartella("out");
 
-        Assert.Equal(100, Esegui("interface", "--file", file));
+        Assert.Equal(100, Esegui("interface", "--file", Interfaccia(Path.Combine(input, "Conf.xml"), output, "<FileDaElaborare Modalita=\"Esecuzione\" />")));
 
         Assert.Single(Directory.GetFiles(output, "*.UniEM"));
         Assert.Contains("<FlussiDaElaborare>1</FlussiDaElaborare>", Esito(output));
@@ -69,12 +75,10 @@ public class ElaborazioneTests
     [Fact]
     public void Interface_FileNelleEccezioni_EsclusoConIlMessaggio()
     {
-        string input = Ingresso("UniEmens_PosContributiva.xml", "UniEmens_ErroriBloccanti.xml"), output = Cartella("out"), file = Path.Combine(radice, "Conf.xml");
-        File.WriteAllText(file, $"<UniEMensIndivAutoInterface><Ambiente><RitornoProgramma>OK</RitornoProgramma><VersioneProtocolloInterfaccia>1.0</VersioneProtocolloInterfaccia><PercorsoOutput>{output}</PercorsoOutput>" +
-            "<AbilitaForzaturaAutomatica>NO</AbilitaForzaturaAutomatica><SeparaPercorsiOutput>NO</SeparaPercorsiOutput><EchoMessaggiSuConsole>NO</EchoMessaggiSuConsole><MessaggiVerbosi>NO</MessaggiVerbosi></Ambiente>" +
-            $"<FileDaElaborare Modalita=\"Esecuzione\"><Percorso>{input}</Percorso><Eccezioni>UniEmens_ErroriBloccanti.xml</Eccezioni></FileDaElaborare></UniEMensIndivAutoInterface>");
+        string input = Ingresso("UniEmens_PosContributiva.xml", "UniEmens_ErroriBloccanti.xml"), output = Cartella("out");
+        string fileDaElaborare = $"<FileDaElaborare Modalita=\"Esecuzione\"><Percorso>{input}</Percorso><Eccezioni>UniEmens_ErroriBloccanti.xml</Eccezioni></FileDaElaborare>";
 
-        Assert.Equal(101, Esegui("interface", "--file", file));
+        Assert.Equal(101, Esegui("interface", "--file", Interfaccia(Path.Combine(radice, "Conf.xml"), output, fileDaElaborare)));
 
         var esito = XDocument.Parse(Esito(output));
         Assert.Equal(("1", "1"), ((string)esito.Descendants("FlussiEsclusi").Single(), (string)esito.Descendants("FlussiElaboratiCorrettamente").Single()));
