@@ -112,11 +112,10 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface
 
 
             //Calcola le eventuali cartelle aggiuntive necessarie per il backup e la creazione dei files di output
-            Folder_TempPath = (Folder_BackupPath == Folder_OutputPath) ? string.Empty : PercorsoOutput + "\\tempFiles";
+            Folder_TempPath = (Folder_BackupPath == Folder_OutputPath) ? string.Empty : Folder_OutputPath + "\\tempFiles";
 
             // Folder_TempPath is empty when the result folder and the output folder coincide.
-            // Otherwise it is the "tempFiles" subfolder of PercorsoOutput as configured, which may
-            // itself be blank.
+            // Otherwise it is the "tempFiles" subfolder of the resolved output folder.
             Folder_ControlliPath = Path.Combine(DirectoryFinder.ControlliBaseDirectory, VersioneProtocolloInterfaccia);
 
             //Path per i programmi esterni
