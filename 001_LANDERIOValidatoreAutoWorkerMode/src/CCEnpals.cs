@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface;
 
 [XmlRoot(ElementName = "PosSportSpet")]
+[XmlType(TypeName = "PosSportSpet")]
 public class RecordCCEnpals
 {
     [XmlElement("CodiceGruppo")]
