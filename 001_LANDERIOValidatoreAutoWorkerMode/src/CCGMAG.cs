@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface;
 
 [XmlRoot(ElementName = "PosDMAGCC")]
+[XmlType(TypeName = "PosDMAGCC")]
 public class RecordCCDMAG
 {
     /// <summary>
