@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface;
 
 [XmlRoot(ElementName = "PosContributiva")]
+[XmlType("PosContributiva")]
 public class RecordCCPosContributiva
 {
     /// <summary>
