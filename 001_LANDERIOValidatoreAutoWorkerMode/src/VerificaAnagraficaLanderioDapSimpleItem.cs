@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Xml;
+using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface;
@@ -39,11 +41,47 @@ public class RigaErrore
 /// Classe di response per la verifica anagrafica LANDERIO
 /// </summary>
 [XmlRoot(ElementName = "VerificaAnagraficaExLANNOVANResult")]
-public class VerificaAnagraficaExLANNOVANResult : List<RigaErrore>
+public class VerificaAnagraficaExLANNOVANResult : List<RigaErrore>, IXmlSerializable
 {
   /// <summary>
   /// Esito is an attribute on the root element; the error rows are the list items themselves.
   /// </summary>
   [XmlAttribute("Esito")]
   public string Esito { get; set; }
+
+  public XmlSchema GetSchema() => null;
+
+  public void ReadXml(XmlReader reader)
+  {
+    Esito = reader.GetAttribute("Esito");
+    Clear();
+    if (reader.IsEmptyElement)
+    {
+      reader.Read();
+      return;
+    }
+    reader.ReadStartElement();
+    var rowSerializer = new XmlSerializer(typeof(RigaErrore));
+    reader.MoveToContent();
+    while (reader.NodeType != XmlNodeType.EndElement && reader.NodeType != XmlNodeType.None)
+    {
+      if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "RigaErrore")
+        Add((RigaErrore)rowSerializer.Deserialize(reader));
+      else
+        reader.Skip();
+      reader.MoveToContent();
+    }
+    reader.ReadEndElement();
+  }
+
+  public void WriteXml(XmlWriter writer)
+  {
+    if (Esito != null)
+      writer.WriteAttributeString("Esito", Esito);
+    var rowSerializer = new XmlSerializer(typeof(RigaErrore));
+    var ns = new XmlSerializerNamespaces();
+    ns.Add("", "");
+    foreach (var riga in this)
+      rowSerializer.Serialize(writer, riga, ns);
+  }
 }
