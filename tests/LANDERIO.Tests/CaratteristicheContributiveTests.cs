@@ -140,6 +140,22 @@ public class CaratteristicheContributiveTests
     }
 
     [Fact]
+    public void ListaPosPA_OgniEnteConISoliSuoiControlli()
+    {
+        string Iscritto(string ente, string prgEnte, string sede, string prgSede) => $"<Iscritto><EnteAppartenenza><CFAzienda>{ente}</CFAzienda><PRGAZIENDA>{prgEnte}</PRGAZIENDA></EnteAppartenenza>"
+            + $"<SedeServizio><CFAzienda>{sede}</CFAzienda><PRGAZIENDA>{prgSede}</PRGAZIENDA></SedeServizio><GiornoInizio>2024-03-01</GiornoInizio><GiornoFine>2024-03-31</GiornoFine></Iscritto>";
+        string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-03</AnnoMeseDenuncia><CFAzienda>80012345676</CFAzienda><ListaPosPA><PosPA><PRGAZIENDA>00001</PRGAZIENDA>"
+            + Iscritto("80034567893", "00003", "80012345676", "00001") + Iscritto("80012345676", "00001", "80034567893", "00003") + "</PosPA></ListaPosPA></Azienda></DenunceMensili>");
+
+        var aziende = servizio.EstrazioneAziendePosPa(new(Controlli, Work("EstraiAziende.xslt"), Ns, ScriptDLL(), tctl)).Aziende;
+        servizio.LetturaCCPosPa(new(aziende, 1, 3, url, ""));
+        var iscritti = XDocument.Load(servizio.ArricchimentoCCPosPa(new(Zip, tctl)).CCFile).Descendants("Iscritto");
+
+        Assert.Equal([[0, 2], [2, 0]], iscritti.Select(i => i.Element("CaratteristicheContributivePubblico").Elements("CodiceEnte").Select(e => e.Descendants("Attributi").Count())));
+        Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
+    }
+
+    [Fact]
     public void PosAgri_PosizioneLettaArchiviataAggiuntaAlFileEdEsportata()
     {
         string tctl = Scrivi("TCTL.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-03</AnnoMeseDenuncia><CFAzienda>04567890126</CFAzienda><PosAgri><CIDA>0581000012</CIDA></PosAgri></Azienda></DenunceMensili>");

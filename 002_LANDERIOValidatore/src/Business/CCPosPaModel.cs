@@ -91,9 +91,8 @@ namespace LANDERIO.Validatore.Business
             string s = string.Empty;
             foreach (WS_CC.o_controllo el in lista)
             {
-                // Assignment, not append: each control resets s, so only the last control and its
-                // attributes survive.
-                s = string.Format("{0},{1}|", el.tipoControllo, el.descTipoControllo);
+                // Append: each control and its attributes follow the previous ones.
+                s += string.Format("{0},{1}|", el.tipoControllo, el.descTipoControllo);
                 foreach (WS_CC.o_attr attr in el.attrs)
                 {
                     s += string.Format("{0},{1:yyyy-MM-dd},{2:yyyy-MM-dd},{3}|", attr.codice, attr.dataInizio, attr.dataFine, attr.attributo);
@@ -119,11 +118,11 @@ namespace LANDERIO.Validatore.Business
             string sb = string.Empty;
             foreach (WS_CC.o_car_cont_pub car in carContPub)
             {
+                sb = string.Empty;
                 foreach (WS_CC.o_controllo el in car.codiceEnte.controlli)
                 {
-                    // Also resets sb per control, and sb is never cleared between entries, so an
-                    // entry with no controls repeats the previous entry's text.
-                    sb = string.Format("{0},{1}|", el.tipoControllo, el.descTipoControllo);
+                    // sb is cleared per entry and collects all of that entry's controls.
+                    sb += string.Format("{0},{1}|", el.tipoControllo, el.descTipoControllo);
                     foreach (WS_CC.o_attr attr in el.attrs)
                     {
                         sb += string.Format("{0},{1:yyyy-MM-dd},{2:yyyy-MM-dd},{3}|", attr.codice, attr.dataInizio, attr.dataFine, attr.attributo);
@@ -185,10 +184,10 @@ namespace LANDERIO.Validatore.Business
                             );
                         i++;
                     }
-                }
 
-                // Only the last control built is attached; earlier ones in the loop are dropped.
-                n.Element("CodiceEnte").Add(ctrl);
+                    // Attaches each control once its attributes are read.
+                    n.Element("CodiceEnte").Add(ctrl);
+                }
             }
 
             return n;
@@ -222,7 +221,7 @@ namespace LANDERIO.Validatore.Business
 
                     var j = 0;
                     XElement ctrl = null;
-                    while (j < l.Length)
+                    while (j < l.Length && l[j].Length > 0)
                     {
                         var cs = l[j].Split(',');
                         ctrl = new XElement("Controllo",
@@ -243,10 +242,10 @@ namespace LANDERIO.Validatore.Business
                                 );
                             j++;
                         }
-                    }
 
-                    // Attaches to the CodiceEnte just added for entry i.
-                    n.Elements("CodiceEnte").Last().Add(ctrl);
+                        // Attaches to the CodiceEnte just added for entry i.
+                        n.Elements("CodiceEnte").Last().Add(ctrl);
+                    }
                 }
             }
 
