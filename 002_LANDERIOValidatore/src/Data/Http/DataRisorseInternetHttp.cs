@@ -173,7 +173,7 @@ namespace LANDERIO.Validatore.Data.Http
 
             //CERTIFICATO CLIENT
             Configurazione configurazione = Root.ApplicazioneData.LetturaConfigurazioni();
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && configurazione == null)
+            if (configurazione == null)
             {
                 Root.Logger.ScriviLogErrore("Errori nelle impostazioni di lettura servizio", null);
                 return ccResponseI;
@@ -208,7 +208,7 @@ namespace LANDERIO.Validatore.Data.Http
 
             //CERTIFICATO CLIENT
             Configurazione configurazione = Root.ApplicazioneData.LetturaConfigurazioni();
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && configurazione == null)
+            if (configurazione == null)
             {
                 Root.Logger.ScriviLogErrore("Errori nelle impostazioni di lettura servizio", null);
                 return ccResponseI;
@@ -246,7 +246,7 @@ namespace LANDERIO.Validatore.Data.Http
 
                 //CERTIFICATO CLIENT
                 Configurazione configurazione = Root.ApplicazioneData.LetturaConfigurazioni();
-                if (!Root.Logger.Issues.ThereAreBlockingIssues && configurazione == null)
+                if (configurazione == null)
                 {
                     Root.Logger.ScriviLogErrore("Errori nelle impostazioni di lettura servizio", null);
                     return result;
@@ -302,7 +302,7 @@ namespace LANDERIO.Validatore.Data.Http
 
             //CERTIFICATO CLIENT
             Configurazione configurazione = Root.ApplicazioneData.LetturaConfigurazioni();
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && configurazione == null)
+            if (configurazione == null)
             {
                 Root.Logger.ScriviLogErrore("Errori nelle impostazioni di lettura servizio", null);
                 return ccResponseI;
