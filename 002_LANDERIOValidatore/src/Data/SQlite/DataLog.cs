@@ -136,9 +136,10 @@ namespace LANDERIO.Validatore.Data.SQLite
                         var dato = $"{listaLog[i].DateTime}|{listaLog[i].LogLevel}|{listaLog[i].CallerModule}|{listaLog[i].CallerMethodName}|{listaLog[i].CallerMethodParams}|{listaLog[i].Msg}|{listaLog[i].IdFlusso}|{listaLog[i].Id}";
 
                         outputfile.WriteLine(dato);
-                        fileBytes = System.Text.Encoding.ASCII.GetBytes(dato);
                     }
                 }
+
+                fileBytes = File.ReadAllBytes(percorsoDiSalvataggio);
 
                 //copia il file log.db
                 var logDbDestinazione = Path.Combine(Path.GetDirectoryName(percorsoDiSalvataggio), $"Log{DateTime.Now:yyyy-MM-ddTHH-mm-ss}.db");
