@@ -140,7 +140,7 @@ namespace LANDERIO.Validatore.Data.SQlite
         {
             SqliteCommand command = Connection.CreateCommand();
             command.Transaction = transaction;
-            command.CommandText = @"DROP TABLE 'cc'";
+            command.CommandText = @"DROP TABLE IF EXISTS 'cc'";
             command.ExecuteNonQuery();
         }
 
@@ -606,8 +606,10 @@ namespace LANDERIO.Validatore.Data.SQlite
             {
                 //caso int
                 case SqliteType.Integer:
-                case SqliteType.Real:
                     param.Value = Convert.ToInt32(value);
+                    break;
+                case SqliteType.Real:
+                    param.Value = Convert.ToDouble(value);
                     break;
                 //caso testo
                 case SqliteType.Text:
