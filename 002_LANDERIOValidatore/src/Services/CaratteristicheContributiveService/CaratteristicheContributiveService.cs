@@ -262,17 +262,17 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService
 
                     input.NumeroTentativi++;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Exceptions from the service call are swallowed and counted as attempts. The
-                    // error is logged once the counter reaches the maximum, although one more
-                    // attempt can still follow, since the loop condition is less than or equal.
+                    // Exceptions from the service call are logged and counted as attempts.
                     input.NumeroTentativi++;
-                    if (input.NumeroTentativi >= input.NumeroMassimoTentativi)
-                    {
-                        Root.Logger.ScriviLogErrore("Numero massimo tentativi di verifica anagrafica ex lannovan raggiunto");
-                    }
+                    Root.Logger.ScriviLogWarning($"Errore verifica anagrafica ex lannovan: {ex.Message}");
                 }
+            }
+
+            if (input.NumeroTentativi > input.NumeroMassimoTentativi)
+            {
+                Root.Logger.ScriviLogErrore("Numero massimo tentativi di verifica anagrafica ex lannovan raggiunto");
             }
 
             Root.Logger.ScriviLogDebug($"Lettura verifica trasmissibilità PosPa {(Root.Logger.Issues.ThereAreBlockingIssues ? "fallita" : "eseguita")}");
