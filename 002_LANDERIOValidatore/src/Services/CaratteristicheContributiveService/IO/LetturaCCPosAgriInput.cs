@@ -33,7 +33,7 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO
                 throw new Exception("Aziende non valorizzate");
             }
 
-            if (dataSetPosAgri.Tables.Count == 0 && dataSetPosAgri.Tables[0].Rows.Count == 0)
+            if (dataSetPosAgri.Tables.Count == 0 || dataSetPosAgri.Tables[0].Rows.Count == 0)
             {
                 throw new Exception("Aziende non presenti");
             }
