@@ -19,10 +19,8 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO
                 throw new Exception("Aziende non valorizzate");
             }
 
-            // This check passes for any DataSet with at least one table, even when that table has
-            // no rows; with zero tables, indexing Tables[0] throws instead of reaching the
-            // message.
-            if (dataSetPosSportSpet.Tables.Count == 0 && dataSetPosSportSpet.Tables[0].Rows.Count == 0)
+            // A DataSet with no tables, or whose first table has no rows, is rejected.
+            if (dataSetPosSportSpet.Tables.Count == 0 || dataSetPosSportSpet.Tables[0].Rows.Count == 0)
             {
                 throw new Exception("Aziende non presenti");
             }
