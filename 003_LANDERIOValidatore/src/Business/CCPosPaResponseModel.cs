@@ -34,7 +34,7 @@ namespace LANDERIO.Validatore.Business
                 if (res.success == true)
                 {
                     // Se ci sono errori
-                    if (res.errori != null && (res.dati == null || res.dati.Length == 0))
+                    if (res.errori != null && res.errori.Length > 0 && (res.dati == null || res.dati.Length == 0))
                     {
                         // The request echoed in the first error decides how rows are built. For
                         // COD_FISC and COD_MESE only this element is read, so exactly one row is
