@@ -18,7 +18,7 @@ namespace LANDERIO.Validatore.Business
         }
         public override int GetHashCode()
         {
-            return this.Nome.GetHashCode() + this.Valore.GetHashCode();
+            return (this.Nome?.GetHashCode() ?? 0) + (this.Valore?.GetHashCode() ?? 0);
         }
     }
 }
