@@ -40,7 +40,8 @@ namespace LANDERIO.Validatore.Business
             for (int i = 0; i < err.Length; i++)
             {
                 string gravità = err[i].gravità;
-                if (Convert.ToInt32(gravità) > 2)
+                int valoreGravità = string.IsNullOrEmpty(gravità) ? 1000 : Convert.ToInt32(gravità);
+                if (valoreGravità > 2)
                 {
                     if (string.IsNullOrEmpty(err[i].info3))
                     {
@@ -74,9 +75,9 @@ namespace LANDERIO.Validatore.Business
                     {
                         item.CodErrore.Add(err[i].errore);
                         // For example, gravità 5 followed by 3 leaves Gravita at 3.
-                        if (Convert.ToInt32(gravità) < item.Gravita)
+                        if (valoreGravità < item.Gravita)
                         {
-                            item.Gravita = Convert.ToInt32(gravità);
+                            item.Gravita = valoreGravità;
                         }
                     }
                 }
