@@ -819,9 +819,15 @@ namespace ControlliEstesi_DLL.WS_CC
                 this.fNodesField = new System.Collections.Generic.List<System.Xml.Linq.XElement>();
             }
             reader.MoveToContent();
-            if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                System.Xml.Linq.XElement element = ((System.Xml.Linq.XElement)(System.Xml.Linq.XElement.ReadFrom(reader)));
-                this.fNodesField.Add(element);
+            if (((reader.NodeType == System.Xml.XmlNodeType.Element) && (reader.IsEmptyElement == false))) {
+                reader.ReadStartElement();
+                reader.MoveToContent();
+                while ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    System.Xml.Linq.XElement element = ((System.Xml.Linq.XElement)(System.Xml.Linq.XElement.ReadFrom(reader)));
+                    this.fNodesField.Add(element);
+                    reader.MoveToContent();
+                }
+                reader.ReadEndElement();
             }
             else {
                 reader.Skip();
