@@ -292,6 +292,7 @@ namespace LANDERIO.Validatore.Services.RicevutaService
       }
       catch (System.Xml.XmlException)
       {
+        throw;
       }
 
       output.UniEMPath = envelope;
