@@ -78,8 +78,8 @@ public class CodiceFiscale
                         m_bOmocodice = true;
                         m_sAppoCodFisc = TrasformaOmocodice(m_sCodFisc);
                         // After substitution the birth date must decode, otherwise the code is
-                        // rejected. DeterminaData throws rather than returning the sentinel when
-                        // the month or day is out of range.
+                        // rejected. DeterminaData returns the sentinel when the month or day is
+                        // out of range.
                         if (DeterminaData() == CDateZero)
                         {
                             m_bOmocodice = false;
@@ -155,9 +155,16 @@ public class CodiceFiscale
         sAnnoNato = sAnno + m_sAppoCodFisc.Substring(6, 2);
         string sMese = Mese();
         string sGiorno = Giorno();
-        // Throws if the month letter is unknown ("00") or the day is not valid for that month, for
-        // example 30 February.
-        return new DateTime(Convert.ToInt32(sAnnoNato), Convert.ToInt32(sMese), Convert.ToInt32(sGiorno));
+        // Returns the sentinel if the month letter is unknown ("00") or the day is not valid for
+        // that month, for example 30 February.
+        try
+        {
+            return new DateTime(Convert.ToInt32(sAnnoNato), Convert.ToInt32(sMese), Convert.ToInt32(sGiorno));
+        }
+        catch (ArgumentOutOfRangeException)
+        {
+            return CDateZero;
+        }
     }
 
     /// <summary>
