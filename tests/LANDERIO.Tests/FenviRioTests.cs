@@ -42,6 +42,7 @@ public class FenviRioTests
         Assert.Equal("2024-01", f.AnnoMeseSuccessivo("2023-12"));
         Assert.Equal("2023-12", f.AnnoMesePrecedente("2024-01"));
         Assert.Equal(20240315, f.AnnoMeseGiorno("2024-03-15"));
+        Assert.Equal(2403, f.AnnoMeseGiorno("2024-03"));
         Assert.Equal(3, f.MeseDenuncia("2024-03"));
         Assert.Equal(5, f.QuanteSettimaneMese("2024-03"));
         Assert.Equal(11, f.GetSettimanabyGiorno("20240315"));

@@ -905,7 +905,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                 if (data.Length == 10)//yyyy-mm-dd
                 { int.TryParse(data.Substring(0, 4) + data.Substring(5, 2) + data.Substring(data.Length - 2), out outN); }
                 else if (data.Length == 7)
-                { int.TryParse(data.Substring(2, 2) + data.Substring(0, 2), out outN); }
+                { int.TryParse(data.Substring(2, 2) + data.Substring(5, 2), out outN); }
                 // Any other length, or text that does not parse, returns 0.
                 return outN;
             }
