@@ -90,7 +90,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                                         if (TipoLav == "M" | TipoLav == "BR")
                                         {
                                             c = c.Substring(0, 3);
-                                            sCSC = sCSC.Substring(0, 3);
+                                            sCSC = sCSC.Substring(0, Math.Min(3, sCSC.Length));
                                         }
                                         if (c != sCSC)
                                         {
