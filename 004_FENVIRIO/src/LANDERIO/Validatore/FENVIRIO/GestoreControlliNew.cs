@@ -198,9 +198,9 @@ namespace LANDERIO.Validatore.FENVIRIO
                 }
 
 
-                // The dictionary indexer throws KeyNotFoundException for an unknown type, so the
-                // null check never applies. Cod is compared exactly, without trimming.
-                returnCodice = Codici[string.Format("{0}|{1}", TipoCodice, attributo)];
+                // An unknown type leaves returnCodice null, so 9 is returned. Cod is compared
+                // exactly, without trimming.
+                Codici.TryGetValue(string.Format("{0}|{1}", TipoCodice, attributo), out returnCodice);
 
                 if (returnCodice != null)
                 {
