@@ -184,6 +184,13 @@ namespace LANDERIO.Validatore.FENVIRIO
                 WeekInizio = myCal.GetWeekOfYear(Inizio, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
                 WeekFine = myCal.GetWeekOfYear(wWeekFine, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
 
+                do
+                {
+                    myArrayInizio[x] = WeekInizio;
+                    x += 1;
+                    WeekInizio += 1;
+                } while (!(WeekInizio > WeekFine));
+
                 x = 0;
 
                 // This merges two zero-terminated lists into the result: myArrayFine first, then
@@ -570,12 +577,12 @@ namespace LANDERIO.Validatore.FENVIRIO
             }
             else if (AACommessa == Anno)
             {
-                if (IdSettimana >= GetIdSettimanabyGG(GGCommessa, AACommessa.ToString() + "-" + MMCommessa.ToString("00")) & IdSettimana <= GetIdSettimanabyGG(Fine.Day, AnnoMesegiorno))
+                if (IdSettimana >= GetIdSettimanabyGG(GGCommessa, AACommessa.ToString() + "-" + MMCommessa.ToString("00")) & IdSettimana <= GetIdSettimanabyGG(Fine.Day, Anno.ToString() + "-" + Mese.ToString("00")))
                 {
                     ritorno = true;
                 }
             }
-            else if (IdSettimana >= GetIdSettimanabyGG(GGCommessa, AACommessa.ToString() + "-" + MMCommessa.ToString("00")) | IdSettimana <= GetIdSettimanabyGG(Fine.Day, AnnoMesegiorno))
+            else if (IdSettimana >= GetIdSettimanabyGG(GGCommessa, AACommessa.ToString() + "-" + MMCommessa.ToString("00")) | IdSettimana <= GetIdSettimanabyGG(Fine.Day, Anno.ToString() + "-" + Mese.ToString("00")))
             {
                 ritorno = true;
             }
