@@ -122,9 +122,8 @@ namespace LANDERIO.ValidatoreAuto.Worker
                     name: "--splitOutput",
                     description: "Se impostato, ciascun file di output sarà depositato in una sotto-cartella dedicata, assieme ai propri XML e ricevuta.") { };
 
-            // With no token this parses to "no". Enum.Parse is case-sensitive here and throws on
-            // an unknown name, and that exception escapes the custom parser instead of becoming a
-            // parse error.
+            // With no token this parses to "no". The name match is case-sensitive here, and an
+            // unknown name becomes a parse error.
             Option<ProxyModeArgument> proxyModeOption =
                 new Option<ProxyModeArgument>(
                     name: "--proxy",
@@ -132,8 +131,13 @@ namespace LANDERIO.ValidatoreAuto.Worker
                     {
                         if (result.Tokens.Count == 0)
                             return ProxyModeArgument.no;
+                        else if (Enum.TryParse(result.Tokens.Single().Value, out ProxyModeArgument proxyMode))
+                            return proxyMode;
                         else
-                            return (ProxyModeArgument)Enum.Parse(typeof(ProxyModeArgument), result.Tokens.Single().Value);
+                        {
+                            result.ErrorMessage = $"Valore non valido per l'opzione --proxy: \"{result.Tokens.Single().Value}\".";
+                            return ProxyModeArgument.no;
+                        }
                     },
                     isDefault: false,
                     description: "Serve per impostare il proxy di rete per uscire su Internet");
@@ -366,7 +370,10 @@ namespace LANDERIO.ValidatoreAuto.Worker
             /// </summary>
             void ProxyModeValidator(OptionResult symbolResult)
             {
-                ProxyModeArgument proxyMode = symbolResult.GetValueForOption(_proxyMode);
+                ProxyModeArgument proxyMode;
+                // An unknown mode is already a parse error of --proxy, reported without these checks.
+                try { proxyMode = symbolResult.GetValueForOption(_proxyMode); }
+                catch (InvalidOperationException) { return; }
                 string proxyProtocol = symbolResult.GetValueForOption(_proxyProtocol);
                 string proxyUser = symbolResult.GetValueForOption(_proxyUser);
                 string proxyPass = symbolResult.GetValueForOption(_proxyPass);

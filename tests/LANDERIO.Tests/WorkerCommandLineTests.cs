@@ -28,6 +28,13 @@ public class WorkerCommandLineTests
     }
 
     [Fact]
+    public void ProxyConModoSconosciuto_201()
+    {
+        var cartella = Directory.CreateTempSubdirectory().FullName;
+        Assert.Equal(201, new ValidatoreWorker().Run(new[] { "flat", "--inputFolder", cartella, "--proxy", "sconosciuto" }).Code);
+    }
+
+    [Fact]
     public void InterfacciaCheNonRispettaLoSchema_205ConLogDegliErrori()
     {
         var cartella = Directory.CreateTempSubdirectory().FullName;
