@@ -18,7 +18,8 @@ public class FenviRioTests
             """);
         File.WriteAllText(Path.Combine(xml, "CompQualTC.xml"), "<Import><Row><qualifica>1</qualifica><tipocontrib>00</tipocontrib></Row></Import>");
         File.WriteAllText(Path.Combine(xml, "CompTipoLav.xml"),
-            "<Import><Row><TipoLavoratore>R</TipoLavoratore><Dal>2020-01-01</Dal><CSC>10101</CSC><CA></CA><Qual1>1</Qual1><Qual2></Qual2><TC></TC></Row></Import>");
+            "<Import><Row><TipoLavoratore>R</TipoLavoratore><Dal>2020-01-01</Dal><CSC>10101</CSC><CA></CA><Qual1>1</Qual1><Qual2></Qual2><TC></TC></Row>"
+            + "<Row><TipoLavoratore>M</TipoLavoratore><Dal>2020-01-01</Dal><CSC>10101</CSC><CA></CA><Qual1></Qual1><Qual2></Qual2><TC></TC></Row></Import>");
         return new FenviRio(radice, new Logger(Path.Combine(radice, "Log.db"), 2));
     }
 
@@ -28,6 +29,7 @@ public class FenviRioTests
         var f = Crea();
         Assert.Equal("RSSMRA80A01H501U", f.CodiceFiscaleEsatto("RSSMRA80A01H501U"));
         Assert.Equal("", f.CodiceFiscaleEsatto("RSSMRA80A01H501A"));
+        Assert.Equal("", f.CodiceFiscaleEsatto("RSSMRA80B31H50MO"));
         Assert.Equal("MATRINPS01", f.CodiceFiscaleEsatto("MATRINPS01"));
         Assert.Equal("1234567860", f.MatricolaEsatta("1234567860"));
         Assert.Equal("", f.MatricolaEsatta("1234567861"));
@@ -47,6 +49,7 @@ public class FenviRioTests
         Assert.Equal(5, f.QuanteSettimaneMese("2024-03"));
         Assert.Equal(11, f.GetSettimanabyGiorno("20240315"));
         Assert.Equal([9, 10, 11, 12, 13, 14], f.SettimaneDelMese("2024-03"));
+        Assert.True(f.SettimanaMeseConAssCess(13, "2024-03", 20, 10));
     }
 
     [Fact]
@@ -56,11 +59,13 @@ public class FenviRioTests
         Assert.Equal(0, f.ValiditaCodiceNew("Qualifica1", "1", "202403"));
         Assert.Equal(1, f.ValiditaCodiceNew("Qualifica1", "9", "202403"));
         Assert.Equal(9, f.ValiditaCodiceNew("Qualifica1", "X", "202403"));
+        Assert.Equal(9, f.ValiditaCodiceNew("Sconosciuto", "1", "202403"));
         Assert.Equal(0, f.ValiditaCodice("Qualifica1", "1", "202403"));
         Assert.Equal(1, f.ValiditaCodice("Qualifica1", "9", "202403"));
         Assert.True(f.CompatibilitaQualTC("1", "F", "00"));
         Assert.False(f.CompatibilitaQualTC("1", "F", "99"));
         Assert.True(f.CompatibilitaTipoLav("R", "2024-03-01", "10101", "1", "F", "00"));
         Assert.False(f.CompatibilitaTipoLav("R", "2019-03-01", "10101", "1", "F", "00"));
+        Assert.False(f.CompatibilitaTipoLav("M", "2024-03-01", "", "1", "F", "00"));
     }
 }
