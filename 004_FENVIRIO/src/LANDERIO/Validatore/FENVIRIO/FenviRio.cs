@@ -350,15 +350,15 @@ namespace LANDERIO.Validatore.FENVIRIO
                         // A missing PeriodiInterruzione element throws here, whereas StringaCA,
                         // RaccUL and UnitaProduttive are wrapped in their own try blocks and fall
                         // back to empty.
-                        if (!String.IsNullOrEmpty(nodo.SelectSingleNode("PeriodiInterruzione").InnerText))//161020
+                        if (!String.IsNullOrEmpty(nodo.SelectSingleNode("PeriodiInterruzione").InnerText))
                         {
-                            foreach (string arrD in nodo.SelectSingleNode("PeriodiInterruzione").InnerText.Split("|"))//161020
+                            foreach (string arrD in nodo.SelectSingleNode("PeriodiInterruzione").InnerText.Split("|"))
                             {
-                                string[] arrInt = arrD.Split(",");//161020
+                                string[] arrInt = arrD.Split(",");
                                 // Each period is one "|"-separated item of four comma-separated
                                 // fields: start, initial state, end and final state. An item with
                                 // fewer than four fields throws IndexOutOfRange.
-                                s = s + "<PeriodoInterruzione Inizio=\"" + arrInt[0] + "\" StatoIniziale=\"" + arrInt[1] + "\" Fine=\"" + arrInt[2] + "\" StatoFinale=\"" + arrInt[3] + "\"/>";//161020
+                                s = s + "<PeriodoInterruzione Inizio=\"" + arrInt[0] + "\" StatoIniziale=\"" + arrInt[1] + "\" Fine=\"" + arrInt[2] + "\" StatoFinale=\"" + arrInt[3] + "\"/>";
                             }
                         }
 
@@ -568,7 +568,6 @@ namespace LANDERIO.Validatore.FENVIRIO
         {
             string sOut = string.Empty;
             string elementName = "ListaCIDACod";
-            //SED-134
             sOut = $"<ListaAzCod>";
             if (sourceNode.SelectSingleNode(elementName) is XmlNode xnode)
             {
@@ -577,7 +576,6 @@ namespace LANDERIO.Validatore.FENVIRIO
                 if (!string.IsNullOrEmpty(allItems))
                 {
                     string[] list = allItems.Split(",");
-                    //SED-134
                     for (int x = 0; x <= list.Length - 1; x += 2)
                     {
                         sOut += $"<AzCod>";
@@ -599,7 +597,6 @@ namespace LANDERIO.Validatore.FENVIRIO
         /// </summary>
         private string FixInput(string input)
         {
-            //ATT31575 31/07/2022 - fix output xml
             if (!string.IsNullOrEmpty(input))
             {
 
