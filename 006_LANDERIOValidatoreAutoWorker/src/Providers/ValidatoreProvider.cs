@@ -423,10 +423,10 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
             string _input = AppData.XMLInput;
             // Reads the XSLT from the work folder, which is filled by AnalisiEOttimizzazioneFiles.
-            string _xLST = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, AppData.FlagModel.Emens ? "EMens_TCTL.xslt" : "UNIEMENS_TCTL.xslt");
+            string _xslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, AppData.FlagModel.Emens ? "EMens_TCTL.xslt" : "UNIEMENS_TCTL.xslt");
             string _outpath = Path.Combine(AppData.CurrentPath, "TCTLResult.xml");
             dynamic _scriptDLL = AppData.ScriptDLL;
-            TrasformazioneTCTLInput input = new TrasformazioneTCTLInput(_input, _xLST, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
+            TrasformazioneTCTLInput input = new TrasformazioneTCTLInput(_input, _xslt, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
             TrasformazioneTCTLOutput output = ServiceProvider.ControlliService.TrasformazioneTCTL(input);
 
             AppData.TCTLFile = output.OutputTCTLFile;
@@ -627,12 +627,12 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
             this.AppData.ValidaEstraiAziendeInput(ConfigurazioniWorkspace);
 
-            string _xLST = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EstraiAziende_UniemensLannovan);
+            string _xslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EstraiAziende_UniemensLannovan);
             string _percorsoControlli = Path.Combine(AppData.CurrentPathControlli);
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new EstrazioneAziendePosPaInput(_percorsoControlli, _xLST, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, AppData.TCTLFile);
+            var input = new EstrazioneAziendePosPaInput(_percorsoControlli, _xslt, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, AppData.TCTLFile);
             var output = ServiceProvider.CaratteristicheContributiveService.EstrazioneAziendePosPa(input);
 
             AppData.Aziende = output.Aziende;
@@ -717,14 +717,14 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             ConsoleLogger.Issues.Clear();
             AppData.ValidaEstraiAziendeInput(ConfigurazioniWorkspace);
 
-            string _xLST = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EstraiDataSetCIDA);
+            string _xslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EstraiDataSetCIDA);
             AppData.CarContr_DMAG_DS = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_CarContr_DMAG_DS);
 
             string _percorsoControlli = Path.Combine(AppData.CurrentPathControlli);
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new EstrazioneMatricolePosAgriInput(_percorsoControlli, _xLST, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace,
+            var input = new EstrazioneMatricolePosAgriInput(_percorsoControlli, _xslt, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace,
                 _scriptDLL, AppData.TCTLFile, AppData.CarContr_DMAG_DS);
             var output = ServiceProvider.CaratteristicheContributiveService.EstrazioneMatricolePosAgri(input);
 
@@ -1080,12 +1080,12 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             //XML input: Se il .forzato esiste nella cartella work lo deve usare, altrimenti il .CC:
             var _xMLInput = string.IsNullOrEmpty(AppData.ForzatoFile) ? AppData.CCFile : AppData.ForzatoFile;
 
-            var _xLST = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_Replace);
+            var _xslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_Replace);
             var _outpath = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_Replace);
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new EsecuzioneReplaceInput(_xMLInput, _xLST, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
+            var input = new EsecuzioneReplaceInput(_xMLInput, _xslt, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
             var output = ServiceProvider.RicevutaService.EsecuzioneReplace(input);
             AppData.ReplaceFile = output.ReplaceFile.Percorso;
 
@@ -1102,16 +1102,16 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         public void GenerazioneEnvelope()
         {
             ConsoleLogger.Issues.Clear();
-            string _xLST;
+            string _xslt;
             string _xMLIndex;
             if (AppData.FlagModel.Emens)
             {
-                _xLST = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "EmensEnvelope.xslt");
+                _xslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "EmensEnvelope.xslt");
                 _xMLIndex = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
             }
             else
             {
-                _xLST = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "UniemensEnvelope.xslt");
+                _xslt = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "UniemensEnvelope.xslt");
                 _xMLIndex = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
             }
 
@@ -1123,7 +1123,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
                 Directory.CreateDirectory(_outFolder);
             }
 
-            var input = new GenerazioneEnvelopeInput(AppData.ReplaceFile, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, _xLST, _xMLIndex, _outpath);
+            var input = new GenerazioneEnvelopeInput(AppData.ReplaceFile, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, _xslt, _xMLIndex, _outpath);
             var output = ServiceProvider.RicevutaService.GenerazioneEnvelope(input);
             AppData.Envelope = output.Envelope.Percorso;
 
@@ -1177,7 +1177,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             //XSLT con i contatori:
             // 1 - Emens:
             // 2 - UniEmens:
-            var _xLST = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EmensOutput) :
+            var _xslt = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EmensOutput) :
                                                 Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_UniEmensOutput);
 
             //Path Output file
@@ -1185,7 +1185,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new AggiuntaContatoriInput(_input, _xLST, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _percorsoIndexLivolariCtrl);
+            var input = new AggiuntaContatoriInput(_input, _xslt, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _percorsoIndexLivolariCtrl);
             var output = ServiceProvider.RicevutaService.AggiuntaContatori(input);
             AppData.OutputFile = output.OutputFile.Percorso;
 
@@ -1199,7 +1199,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         public void Normalizzazione()
         {
             ConsoleLogger.Issues.Clear();
-            var _xLST = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "NormalizzaEMens.xslt") :
+            var _xslt = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "NormalizzaEMens.xslt") :
                 Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "NormalizzaUniemensIndividuale.xslt");
             
             var _xMLInput = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP, ConfigurazioniWorkspace.NomeFile_XML_NormalizzaIn);
@@ -1211,7 +1211,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             AppData.ScriptDLL = _embeddedScript;
             dynamic _scriptDLL = _embeddedScript;
 
-            var input = new NormalizzazioneInput(AppData.OutputFile, _xLST, _xMLInput, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
+            var input = new NormalizzazioneInput(AppData.OutputFile, _xslt, _xMLInput, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
             var output = ServiceProvider.RicevutaService.Normalizzazione(input);
 
             // An empty result leaves OutpathNormalizza empty, as reset at the start of the flow.
@@ -1253,14 +1253,14 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             ConsoleLogger.Issues.Clear();
             string _xMLInput = AppData.OutpathNormalizza;
 
-            var _xLST = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_AggiuntaNamespaceEmens) :
+            var _xslt = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_AggiuntaNamespaceEmens) :
                 Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_AggiuntaNamespaceUniEmens);
 
             var _outpath = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_Output);
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new AggiuntaNamespacesInput(_xMLInput, _xLST, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
+            var input = new AggiuntaNamespacesInput(_xMLInput, _xslt, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
             var output = ServiceProvider.RicevutaService.AggiuntaNamespaces(input);
             AppData.AggiuntaNamespaceFile = output.AggiuntaNamespaceFile;
 
