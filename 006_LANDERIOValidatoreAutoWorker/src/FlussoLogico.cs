@@ -58,9 +58,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
         {
             get
             {
-                var asm = Assembly.GetEntryAssembly();
-                var cd = Path.GetDirectoryName(asm.Location);
-                return cd;
+                return Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
             }
         }
 
@@ -85,8 +83,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
 
             if (state.Is(ProgramExitCodes.WORKER_PreparingInterfaceFlow))
             {
-                var elaborationState = Start(new[] { INTERFACE_FILE });
-                state = elaborationState;
+                state = Start(new[] { INTERFACE_FILE });
             }
 
             return state;
@@ -180,8 +177,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
             // exception code.
             if (state.Is(ProgramExitCodes.WORKER_PreparingFlatFlow))
             {
-                var elaborationState = Start(new[] { INTERFACE_FILE });
-                state = elaborationState;
+                state = Start(new[] { INTERFACE_FILE });
             }
 
             // The temporary interface file is removed even after failures. Errors during deletion
@@ -691,7 +687,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                         catch (Exception ex)
                                         {
                                             VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Errore, false, fileDaElaborare.Nome + " > Validazione Schema di IN eccezione:");
-                                            VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Errore, false, DumpExcption(ex));
+                                            VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Errore, false, DumpException(ex));
                                             esito.RC = CodiciRitorno.ErroriApplicativi;
                                         }
                                     }
@@ -743,12 +739,12 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                         try
                                         {
                                             Logger.Write(fileDaElaborare.Nome + " > Lettura errori semantici (controlli estesi)");
-                                            var outValiErroriSemanticiOutputDati = default(Validatore.Services.ControlliService.IO.LetturaErroriSemanticiOutput);
-                                            var isValid = VP.LetturaErroriSemantici(out outValiErroriSemanticiOutputDati);
+                                            var erroriSemanticiOutput = default(Validatore.Services.ControlliService.IO.LetturaErroriSemanticiOutput);
+                                            var erroriPresenti = VP.LetturaErroriSemantici(out erroriSemanticiOutput);
                                             // A false return here means no semantic errors or
                                             // warnings were found. Only a true return leads on to
                                             // reading the result file and the error list.
-                                            if (!isValid)
+                                            if (!erroriPresenti)
                                             {
                                                 Logger.Write(fileDaElaborare.Nome + " > Non sono stati riscontrati errori o avvisi semantici (controlli estesi)");
                                                 esito.RC = CodiciRitorno.OK;
@@ -764,22 +760,22 @@ namespace LANDERIO.ValidatoreAuto.Worker
                                                     esito.EsitoControlliEstesi.Restore(VP.IXML.Ambiente.File_LOGPath);
                                                     // The result file exists, but no error list came
                                                     // back from the reading step.
-                                                    if (outValiErroriSemanticiOutputDati.ListaErrori == null)
+                                                    if (erroriSemanticiOutput.ListaErrori == null)
                                                     {
                                                         VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Errore, false, fileDaElaborare.Nome + " > La fase dei Controlli Estesi è terminata con avvisi o errori, ma il relativo file di esito non è stato trovato: l'elaborazione non può continuare.");
                                                         esito.RC = CodiciRitorno.ErroriApplicativi;
                                                     }
-                                                    else if (outValiErroriSemanticiOutputDati.ListaErrori.Any(item => item.Gravita == 3))
+                                                    else if (erroriSemanticiOutput.ListaErrori.Any(item => item.Gravita == 3))
                                                     {
                                                         Logger.Write(fileDaElaborare.Nome + " > Trovati errori semantici bloccanti (controlli estesi)");
                                                         esito.RC = CodiciRitorno.ErroriBloccanti;
                                                     }
-                                                    else if (outValiErroriSemanticiOutputDati.ListaErrori.Any(item => item.Gravita == 2))
+                                                    else if (erroriSemanticiOutput.ListaErrori.Any(item => item.Gravita == 2))
                                                     {
                                                         Logger.Write(fileDaElaborare.Nome + " > Trovati errori semantici forzabili (controlli estesi)");
                                                         esito.RC = CodiciRitorno.ErroriForzabili;
                                                     }
-                                                    else if (outValiErroriSemanticiOutputDati.ListaErrori.Any(item => item.Gravita == 1))
+                                                    else if (erroriSemanticiOutput.ListaErrori.Any(item => item.Gravita == 1))
                                                     {
                                                         Logger.Write(fileDaElaborare.Nome + " > Trovati avvisi (controlli estesi)");
                                                         esito.RC = CodiciRitorno.Avvisi;
@@ -1127,7 +1123,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                     }
                     catch (Exception ex)
                     {
-                        VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Errore, false, $"Si è verificato un errore non previsto durante l'elaborazione del file \"{fileDaElaborare.Nome}\": {DumpExcption(ex)}");
+                        VP.IXML.AddMessaggioConTimestamp(GravitaMessaggio.Errore, false, $"Si è verificato un errore non previsto durante l'elaborazione del file \"{fileDaElaborare.Nome}\": {DumpException(ex)}");
                         VP.IXML.Riepilogo.FlussiConErroriApplicativi += 1;
                     }
                 }
@@ -1220,7 +1216,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
         /// Joins the exception and each inner exception, separated by a dashed line. Inner
         /// exceptions appear both in the outer ToString and again on their own.
         /// </summary>
-        private static string DumpExcption(Exception ex)
+        private static string DumpException(Exception ex)
         {
             var toReturn = ex.ToString();
             var _ex = ex.InnerException;

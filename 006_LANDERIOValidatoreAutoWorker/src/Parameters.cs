@@ -49,19 +49,18 @@ namespace LANDERIO.ValidatoreAuto.Worker
             {
                 IsRequired = true
             };
-            Option<FileInfo> interfaceOption = interfaceFileOption;
             Command interfaceCommand =
                 new Command(
                     name: "interface",
                     description: "File di interfaccia XML")
                     {
-                        interfaceOption
+                        interfaceFileOption
                     };
-            interfaceCommand.SetHandler(interfaceHandler, interfaceOption, new InvocationContextBinder());
+            interfaceCommand.SetHandler(interfaceHandler, interfaceFileOption, new InvocationContextBinder());
 
 
             // Hidden from help but still accepted; when omitted, it binds as "1.0".
-            Option<string> interfaceVersionFileOption =
+            Option<string> interfaceProtocolVersionOption =
                 new Option<string>(
                     name: "--versprot",
                     getDefaultValue: () => "1.0",
@@ -174,7 +173,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                 {
                     inputFilesFolder,
                     inputFilesMode,
-                    interfaceVersionFileOption,
+                    interfaceProtocolVersionOption,
                     inputAutoForceFlag,
                     inputOutputFolder,
                     inputSplitOutputFlag,
@@ -196,7 +195,7 @@ namespace LANDERIO.ValidatoreAuto.Worker
                 flatHandler,
                 new FileDaElaborareArgumentBinder(inputFilesMode, inputFilesFolder),
                 new AmbienteArgumentBinder(
-                    interfaceVersionFileOption,
+                    interfaceProtocolVersionOption,
                     inputTempFolder,
                     inputOutputFolder,
                     inputOutputReportFilesFolder,

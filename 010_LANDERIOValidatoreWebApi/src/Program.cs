@@ -8,7 +8,7 @@ using Newtonsoft.Json.Serialization;
 // dell'applicazione (Applicazione_NomeCartella) dove LogController cerca Log.db.
 string cartella = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "LANDERIOValidatore");
 Directory.CreateDirectory(cartella);
-var logger = new Logger(Path.Combine(cartella, "Log.db"), 2);
+var logger = new Logger(Path.Combine(cartella, "Log.db"), (int)LIVELLO_LOG.Informational);
 Root.Configura(logger, cartella, cartella, "Log");
 var configurazioniWorkspace = ServiceProvider.ApplicazioneService.LetturaConfigurazioniWorkspace(new LetturaConfigurazioniWorkspaceInput()).ConfigurazioniWorkspace;
 

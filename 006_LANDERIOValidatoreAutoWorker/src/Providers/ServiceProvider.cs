@@ -25,7 +25,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             _caratteristicheContributiveService = _creazioneIstanzaCaratteristicheContributiveService();
             _controlliService = _creazioneIstanzaControlliService();
             _ricevutaService = _creazioneIstanzaRicevutaService();
-            _logService = _creazioneIstanzaLogViewService();
+            _logService = _creazioneIstanzaLogService();
         }
         #endregion
 
@@ -83,7 +83,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             return new RicevutaService();
         }
 
-        private LogService _creazioneIstanzaLogViewService()
+        private LogService _creazioneIstanzaLogService()
         {
             return new LogService();
         }

@@ -39,7 +39,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         public UniEMensIndivAutoInterface IXML { get; set; }
 
         public string PercorsoFileTemporanei { get; set; }
-        private string PercorsoControli { get; set; }
+        private string PercorsoControlli { get; set; }
         private string PercorsoFilesEsito { get; set; }
         private string PercorsoLogDB { get; set; }
 
@@ -100,7 +100,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             // With nomeLogDB "Log" and folder "X", the database is "X/Log.db".
             PercorsoLogDB = Path.Combine(percorsoLogDB, $"{nomeLogDB}.db");
 
-            ConsoleLogger = new Logger(PercorsoLogDB, 2);
+            ConsoleLogger = new Logger(PercorsoLogDB, (int)LIVELLO_LOG.Informational);
             // The folder and name passed here are the ones before the ".db" suffix is added.
             Root.Configura(ConsoleLogger, PercorsoFileTemporanei, percorsoLogDB, nomeLogDB);
 
@@ -307,8 +307,8 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
                 // Same Path.Combine rule as above: the rules land in a new GUID folder under
                 // ENV_WORK_FOLDER, so every run gets its own folder. EliminaControlli removes that
                 // folder.
-                PercorsoControli = Path.Combine(ENV_TEMP_FOLDER, ConfigurazioniWorkspace.APPFolder, Guid.NewGuid().ToString());
-                var input = new ScaricaControlliDaServizioInput(Path.Combine(PercorsoControli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi),
+                PercorsoControlli = Path.Combine(ENV_TEMP_FOLDER, ConfigurazioniWorkspace.APPFolder, Guid.NewGuid().ToString());
+                var input = new ScaricaControlliDaServizioInput(Path.Combine(PercorsoControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi),
                                                                 ConfigurazioniWorkspace.ENV_UrlControlli, AppData.Password);
                 var output = ServiceProvider.AmbienteService.ScaricaControlliDaServizio(input);
                 AppData.TimeStampControlli = output.TimeStampControlli;
@@ -327,14 +327,14 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             var inputPath = string.Empty;
             var isTest = ConfigurazioniWorkspace.Applicazione_AmbienteDiLavoro.Equals("TEST") && !string.IsNullOrEmpty(ConfigurazioniWorkspace.ENV_CartellaRadiceControlliDEV);
             // In TEST with a local rules root, the rules are read from that folder and
-            // PercorsoControli stays unset.
+            // PercorsoControlli stays unset.
             if (isTest)
             {
                 inputPath = ConfigurazioniWorkspace.ENV_CartellaRadiceControlliDEV;
             }
             else
             {
-                inputPath = Path.Combine(PercorsoControli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi);
+                inputPath = Path.Combine(PercorsoControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi);
             }
 
             var input = new EstrazioneControlliDaServizioInput(AppData.CurrentPathControlli, inputPath, isTest);
@@ -392,7 +392,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         public void AnalisiEOttimizzazioneFiles()
         {
             ConsoleLogger.Issues.Clear();
-            var _percorsoDistFolder = Path.Combine(AppData.CurrentPathControlli,
+            var _percorsoCartellaXslt = Path.Combine(AppData.CurrentPathControlli,
                 AppData.FlagModel.Emens ? ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens : ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens,
                 ConfigurazioniWorkspace.Applicazione_NomeCartella_XSLT);
 
@@ -406,7 +406,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
                                                             _percorsoControlliDipendenti,
                                                             ConfigurazioniWorkspace.NomeFile_XSLT_Employee,
                                                             ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace,
-                                                            _percorsoWorkFolder, _percorsoDistFolder);
+                                                            _percorsoWorkFolder, _percorsoCartellaXslt);
             var output = ServiceProvider.AmbienteService.AnalisiEOttimizzazioneFiles(input);
             AppData.ScriptDLL = output.ScriptDLL;
 
@@ -650,8 +650,6 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         {
             ConsoleLogger.Issues.Clear();
 
-            var _esito = string.Empty;
-
             // Passes 0 and 3 where LetturaCCPosPa passes 1 and 3.
             var input = new LetturaVerificaTrasmissibilitaPosPaInput(AppData.Aziende, 0, 3, ConfigurazioniWorkspace.ENV_UrlControlli, AppData.Password);
             var output = ServiceProvider.CaratteristicheContributiveService.LetturaVerificaTrasmissibilitaPosPa(input);
@@ -676,9 +674,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
                 }    
             }
 
-            _esito = output.Esito;
-
-            return _esito;
+            return output.Esito;
         }
 
         /// <summary>
@@ -767,13 +763,13 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             // transform reads it from the path chosen in EstrazioneMatricolePosAgri.
             AppData.DataSetPosAgri.WriteXml(AppData.CarContr_DMAG_DS);
 
-            string xmlInput = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_PosAgriUNIEMens_CC_DMAG);
+            string xsltArricchimento = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_PosAgriUNIEMens_CC_DMAG);
 
             string percorsoServerEsterno = Path.Combine(AppData.CurrentPathControlli);
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new ArricchimentoCCPosAgriInput(percorsoServerEsterno, xmlInput, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, inCC, AppData.PosAgriFile);
+            var input = new ArricchimentoCCPosAgriInput(percorsoServerEsterno, xsltArricchimento, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, inCC, AppData.PosAgriFile);
             var output = ServiceProvider.CaratteristicheContributiveService.ArricchimentoCCPosAgri(input);
             AppData.CCFile = output.XmlOutput;
 
@@ -835,13 +831,13 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             // The dataset file must exist before the transform below runs.
             AppData.PosSportSpetDataSet.WriteXml(AppData.CarContr_PosSportSpet);
 
-            string xmlInput = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_PosSportSpetUNIEMENS_CC_Enpals);
+            string xsltArricchimento = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_PosSportSpetUNIEMENS_CC_Enpals);
 
             string percorsoServerEsterno = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens);
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new ArricchimentoCCPosSportSpetInput(percorsoServerEsterno, xmlInput, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, inCC, AppData.PosSportSpetFile);
+            var input = new ArricchimentoCCPosSportSpetInput(percorsoServerEsterno, xsltArricchimento, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _scriptDLL, inCC, AppData.PosSportSpetFile);
             var output = ServiceProvider.CaratteristicheContributiveService.ArricchimentoCCPosSportSpet(input);
             AppData.CCFile = output.XmlOutput;
             //blocco
@@ -1004,17 +1000,17 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             var _storeDLL = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.Applicazione_NomeCartella_DIST, ConfigurazioniWorkspace.NomeFile_DLL_EmployeeDLL);
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var _xmlParametri = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_LogVal);
+            var _logValFile = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_LogVal);
             var _xslTransformazioniDipendenti = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, AppData.FlagModel.Emens ? "EMens.xslt" : "UNIEMENS.xslt");
 
-            var _indicioni = Path.Combine(AppData.CurrentPathControlli,
+            var _percorsoIndex = Path.Combine(AppData.CurrentPathControlli,
                                           AppData.FlagModel.Emens ? ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens : ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens,
                                           ConfigurazioniWorkspace.NomeFile_XML_Index);
 
             var _percorsoServerEsterno = Path.Combine(AppData.CurrentPathControlli);
 
-            var input = new VerificaControlliEstesiInput(_inCC, _xmlParametri, _storeDLL, _runtimeNamespace,
-                                                        _scriptDLL, _xslTransformazioniDipendenti, _indicioni, _percorsoServerEsterno);
+            var input = new VerificaControlliEstesiInput(_inCC, _logValFile, _storeDLL, _runtimeNamespace,
+                                                        _scriptDLL, _xslTransformazioniDipendenti, _percorsoIndex, _percorsoServerEsterno);
             var output = ServiceProvider.ControlliService.VerificaControlliEstesi(input);
 
             AppData.LogValFile = output.LogValFile;
@@ -1057,10 +1053,10 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         public bool ForzaturaErroriSemantici()
         {
             ConsoleLogger.Issues.Clear();
-            var _xmlInput = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP);
+            var _percorsoCartellaZip = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP);
             var _cCFile = AppData.CCFile;
 
-            var input = new ForzaturaErroriSemanticiInput(_xmlInput, _cCFile);
+            var input = new ForzaturaErroriSemanticiInput(_percorsoCartellaZip, _cCFile);
             var output = ServiceProvider.ControlliService.ForzaturaErroriSemantici(input);
             
             AppData.ForzatoFile = output.FileForzato;
@@ -1161,14 +1157,14 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         public void AggiuntaContatori()
         {
             ConsoleLogger.Issues.Clear();
-            string _percorsoIndexLivolariCtrl;
+            string _percorsoIndex;
             if (AppData.FlagModel.Emens)
             {
-                _percorsoIndexLivolariCtrl = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
+                _percorsoIndex = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
             }
             else
             {
-                _percorsoIndexLivolariCtrl = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
+                _percorsoIndex = Path.Combine(AppData.CurrentPathControlli, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
             }
 
             //XML input: Se il .forzato esiste nella cartella work lo deve usare, altrimenti il .CC:
@@ -1185,7 +1181,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
             dynamic _scriptDLL = AppData.ScriptDLL;
 
-            var input = new AggiuntaContatoriInput(_input, _xslt, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _percorsoIndexLivolariCtrl);
+            var input = new AggiuntaContatoriInput(_input, _xslt, _outpath, _scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, _percorsoIndex);
             var output = ServiceProvider.RicevutaService.AggiuntaContatori(input);
             AppData.OutputFile = output.OutputFile.Percorso;
 
@@ -1309,11 +1305,11 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             // The name follows the pattern "V2-yyyy-MM-ddTHH-mm-ss-<input name>.UniEM", so an
             // input "Denuncia.xml" gives a name ending in "-Denuncia.UniEM". Timestamps resolve
             // only to the second.
-            var d8Format = $"V2-{DateTime.Now:yyyy-MM-ddTHH-mm-ss}";
-            var d3 = Path.GetFileNameWithoutExtension(AppData.XMLInput);
-            var f = Path.Combine(AppData.CurrentPath, $"{d8Format}-{d3}.UniEM");
+            var prefisso = $"V2-{DateTime.Now:yyyy-MM-ddTHH-mm-ss}";
+            var nomeInput = Path.GetFileNameWithoutExtension(AppData.XMLInput);
+            var fileUniEM = Path.Combine(AppData.CurrentPath, $"{prefisso}-{nomeInput}.UniEM");
 
-            var input = new CodificaRicevutaInput(AppData.XMLInput, AppData.Envelope, f, AppData.Password);
+            var input = new CodificaRicevutaInput(AppData.XMLInput, AppData.Envelope, fileUniEM, AppData.Password);
             var output = ServiceProvider.RicevutaService.CodificaRicevuta(input);
 
             AppData.UniEMPath = output.UniEMPath;
@@ -1371,20 +1367,20 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         /// </summary>
         internal void SalvaFilesInCartellaOutput(string percorsoOutput)
         {
-            var suffissoFile = Path.GetFileNameWithoutExtension(AppData.XMLInput);
+            var prefissoFile = Path.GetFileNameWithoutExtension(AppData.XMLInput);
 
             // Without an output folder the outputs go beside the input, which is not copied onto itself.
             if (Path.GetFullPath(Path.Combine(percorsoOutput, Path.GetFileName(AppData.XMLInput))) != Path.GetFullPath(AppData.XMLInput))
                 File.Copy(AppData.XMLInput, Path.Combine(percorsoOutput, Path.GetFileName(AppData.XMLInput)), true);
-            Directory.GetFiles(AppData.CurrentPath, "*.csv").ToList().ForEach(csv => { File.Copy(csv, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(csv)}"), true); });
-            File.Copy(Path.Combine(AppData.CurrentPath, "TrasformazioneLogDistinta.html"), Path.Combine(percorsoOutput, $"{suffissoFile}_{"LogDistinta.html"}"), true);
-            File.Copy(AppData.Envelope, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(AppData.Envelope)}"), true);
-            File.Copy(AppData.TCTLFile, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(AppData.TCTLFile)}"), true);
-            File.Copy(AppData.CCFile, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(AppData.CCFile)}"), true);
+            Directory.GetFiles(AppData.CurrentPath, "*.csv").ToList().ForEach(csv => { File.Copy(csv, Path.Combine(percorsoOutput, $"{prefissoFile}_{Path.GetFileName(csv)}"), true); });
+            File.Copy(Path.Combine(AppData.CurrentPath, "TrasformazioneLogDistinta.html"), Path.Combine(percorsoOutput, $"{prefissoFile}_{"LogDistinta.html"}"), true);
+            File.Copy(AppData.Envelope, Path.Combine(percorsoOutput, $"{prefissoFile}_{Path.GetFileName(AppData.Envelope)}"), true);
+            File.Copy(AppData.TCTLFile, Path.Combine(percorsoOutput, $"{prefissoFile}_{Path.GetFileName(AppData.TCTLFile)}"), true);
+            File.Copy(AppData.CCFile, Path.Combine(percorsoOutput, $"{prefissoFile}_{Path.GetFileName(AppData.CCFile)}"), true);
 
             // The forced file is optional, because it exists only when forcing produced one.
             if (File.Exists(AppData.ForzatoFile))
-                File.Copy(AppData.ForzatoFile, Path.Combine(percorsoOutput, $"{suffissoFile}_{Path.GetFileName(AppData.ForzatoFile)}"), true);
+                File.Copy(AppData.ForzatoFile, Path.Combine(percorsoOutput, $"{prefissoFile}_{Path.GetFileName(AppData.ForzatoFile)}"), true);
 
             File.Copy(AppData.UniEMPath, Path.Combine(percorsoOutput, Path.GetFileName(AppData.UniEMPath)), true);
         }
@@ -1448,8 +1444,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
                                                                                                             ).Select(y => y.Name.ToString())).Distinct());
                     for (int i = 0; i < attributiErroreDistinti.Count; i++)
                     {
-                        var jj = 5 + i;
-                        worksheet.Cell(1, jj).Value = attributiErroreDistinti[i];
+                        worksheet.Cell(1, 5 + i).Value = attributiErroreDistinti[i];
                     }
 
                     // With 3 distinct fields in columns 5 to 7, the last used column is 7, so Fine
@@ -1621,9 +1616,9 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         {
             try
             {
-                // When the download was skipped, PercorsoControli is null, the delete throws, and
+                // When the download was skipped, PercorsoControlli is null, the delete throws, and
                 // the method returns false.
-                Directory.Delete(PercorsoControli, true);
+                Directory.Delete(PercorsoControlli, true);
                 return true;
             }
             catch (Exception)
@@ -1633,7 +1628,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         }
 
         /// <summary>
-        /// Returns the message of the first issue with LivelloLog 4, or an empty string when there
+        /// Returns the message of the first issue with LivelloLog Error, or an empty string when there
         /// is none. An exception built from it can therefore carry an empty message.
         /// </summary>
         private string DeterminaMessaggioIssue(IssueList issueList)
@@ -1642,9 +1637,9 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
 
             if (issueList.Count() > 0)
             {
-                if (issueList.Any(x => x.LivelloLog == 4))
+                if (issueList.Any(x => x.LivelloLog == (int)LIVELLO_LOG.Error))
                 {
-                    _msgIssue = issueList.FirstOrDefault(x => x.LivelloLog == 4)?.Messaggio;
+                    _msgIssue = issueList.FirstOrDefault(x => x.LivelloLog == (int)LIVELLO_LOG.Error)?.Messaggio;
                 }
             }
 

@@ -195,10 +195,10 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface
 
         /// <summary>
         /// Verifica la presenza della cartella specificata, se non è presente la crea.
-        /// Se la cartella esiste e fEmptyFolderIdExists è true svuota il contenuto (sia cartelle che files)
+        /// Se la cartella esiste e fEmptyFolderIfExists è true svuota il contenuto (sia cartelle che files)
         /// </summary>
         /// <param name="folder"></param>
-        public void EnsureFolder(string folder, bool fEmptyFolderIdExists)
+        public void EnsureFolder(string folder, bool fEmptyFolderIfExists)
         {
             // Verifica esistenza cartella
             if (!Directory.Exists(folder))
@@ -229,7 +229,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface
                     );
                 else
                 {
-                    if (fEmptyFolderIdExists)
+                    if (fEmptyFolderIfExists)
                         ClearFolder(folder);
                 }
 

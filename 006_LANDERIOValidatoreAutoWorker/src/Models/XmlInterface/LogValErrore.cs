@@ -332,14 +332,13 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface
                     }
 
                     // Create Forzature element
-                    var alreadyExists = false;
+                    var nodoForzatureCreato = false;
                     var forzature = denunceX.SelectSingleNode("Forzature");
                     if (forzature == null)
                     {
-                        // The flag is set when the Forzature node is new, despite its name; only
-                        // then is the node inserted into the document.
+                        // Only a new Forzature node is inserted into the document.
                         forzature = denunce.CreateNode(XmlNodeType.Element, "", "Forzature", "");
-                        alreadyExists = true;
+                        nodoForzatureCreato = true;
                     }
 
                     // Create Forzatura element
@@ -355,7 +354,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface
                     }
 
                     // Add Forzature element if it has just been created
-                    if (alreadyExists)
+                    if (nodoForzatureCreato)
                     {
                         // The new Forzature block goes in as the first child of the declaration
                         // node.
