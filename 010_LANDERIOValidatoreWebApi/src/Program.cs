@@ -18,7 +18,7 @@ builder.Services.AddSingleton<ILogger>(logger).AddSingleton(new AppData()).AddSi
 builder.Services.AddControllers().AddNewtonsoftJson(o => o.SerializerSettings.ContractResolver = new DefaultContractResolver());
 
 var app = builder.Build();
-app.UseUseAOPException();
+app.UseAOPException();
 app.MapControllers();
 app.Run();
 

@@ -8,7 +8,7 @@ namespace LANDERIO.Validatore.WebApi.AOP
         /// Metodo che estende l’interfaccia IApplicationBuilder, in modo da gestire l’AOP Exception
         /// </summary>
         /// <param name="builder"></param>
-        public static IApplicationBuilder UseUseAOPException(this IApplicationBuilder builder)
+        public static IApplicationBuilder UseAOPException(this IApplicationBuilder builder)
         {
             // Only exceptions from components registered after this call are caught. ILogger must
             // be resolvable from dependency injection.

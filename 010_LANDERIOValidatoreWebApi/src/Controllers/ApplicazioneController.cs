@@ -166,8 +166,8 @@ namespace LANDERIO.Validatore.WebApi.Controllers
         {
             // The message list comes from the controls URL, not from the messages-area URL used
             // for the index.
-            var index = new I.LetturaListaMessaggiInput(AppData.Password, ConfigurazioniWorkspace.ENV_UrlControlli, ConfigurazioniWorkspace.Messaggi_IdApplicazione, ConfigurazioniWorkspace.Messaggi_Tipo);
-            var serviceOutput = ServiceProvider.ApplicazioneService.LetturaListaMessaggi(index);
+            var serviceInput = new I.LetturaListaMessaggiInput(AppData.Password, ConfigurazioniWorkspace.ENV_UrlControlli, ConfigurazioniWorkspace.Messaggi_IdApplicazione, ConfigurazioniWorkspace.Messaggi_Tipo);
+            var serviceOutput = ServiceProvider.ApplicazioneService.LetturaListaMessaggi(serviceInput);
 
             return GetResponse(new MessaggiResponse()
             {

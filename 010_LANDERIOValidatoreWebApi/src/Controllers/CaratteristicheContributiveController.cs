@@ -533,12 +533,12 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             var service = ServiceProvider.CaratteristicheContributiveService;
 
 
-            string pathXslt = Path.Combine(
+            string percorsoCartellaZip = Path.Combine(
                     this.AppData.CurrentPath
                     , ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP);
 
             ArricchimentoCCPosContributiveInput serviceInput = new(
-                pathXslt,
+                percorsoCartellaZip,
                 AppData.TCTLFile);
 
             ArricchimentoCCPosContributiveOutput serviceOutput = service.ArricchimentoCCPosContributive(serviceInput);
@@ -554,12 +554,12 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             var service = ServiceProvider.CaratteristicheContributiveService;
 
 
-            string pathXslt = Path.Combine(
+            string percorsoCartellaZip = Path.Combine(
                 this.AppData.CurrentPath
                 , ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP);
 
             ArricchimentoCCEmensInput serviceInput = new(
-                pathXslt,
+                percorsoCartellaZip,
                AppData.TCTLFile);
 
             ArricchimentoCCEmensOutput serviceOutput = service.ArricchimentoEmens(serviceInput);
@@ -582,7 +582,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                 AppData.CCFile = AppData.TCTLFile;
             }
 
-            var azioMigliorativaUnivocaFile = AppData.CCFile;
+            var fileCCInput = AppData.CCFile;
             AppData.PosAgriFile = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_PosAgri);
 
 
@@ -608,7 +608,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                 pathXslt,
                 ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace,
                 AppData.ScriptDLL,
-                azioMigliorativaUnivocaFile,
+                fileCCInput,
                 AppData.PosAgriFile
                 );
 
@@ -633,7 +633,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                 AppData.CCFile = AppData.TCTLFile;
             }
 
-            var azioMigliorativaUnivocaFile = AppData.CCFile;
+            var fileCCInput = AppData.CCFile;
             AppData.CarContr_PosSportSpet = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_CarContr_PosSportSpet);
             AppData.PosSportSpetFile = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_PosSportSpet);
 
@@ -659,7 +659,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                 pathXslt,
                 ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace,
                 AppData.ScriptDLL,
-                azioMigliorativaUnivocaFile,
+                fileCCInput,
                 AppData.PosSportSpetFile
                 );
 
@@ -681,12 +681,12 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             var service = ServiceProvider.CaratteristicheContributiveService;
 
 
-            string pathXslt = Path.Combine(
+            string percorsoCartellaZip = Path.Combine(
                     this.AppData.CurrentPath
                     , ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP);
 
             ArricchimentoCCPosPaInput serviceInput = new(
-                pathXslt,
+                percorsoCartellaZip,
                 AppData.TCTLFile);
 
             ArricchimentoCCPosPaOutput serviceOutput = service.ArricchimentoCCPosPa(serviceInput);

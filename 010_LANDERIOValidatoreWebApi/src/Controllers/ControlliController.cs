@@ -68,9 +68,9 @@ namespace LANDERIO.Validatore.WebApi.Controllers
 			string XSLTFile = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "EMens.xslt") : Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "UNIEMENS.xslt"); ;
 			var logValFile = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_LogVal);
 			var indexControlloFile = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, AppData.FlagModel.Emens ? ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens : ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
-			var cartellaControllliEstesi = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi);
+			var cartellaControlliEstesi = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi);
 
-			var input = new VerificaControlliEstesiInput(AppData.CCFile, logValFile, pathDLLEmployee, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, XSLTFile, indexControlloFile, cartellaControllliEstesi);
+			var input = new VerificaControlliEstesiInput(AppData.CCFile, logValFile, pathDLLEmployee, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, XSLTFile, indexControlloFile, cartellaControlliEstesi);
 			var response = ServiceProvider.ControlliService.VerificaControlliEstesi(input);
             AppData.LogValFile = response.LogValFile;
 			return GetResponse();

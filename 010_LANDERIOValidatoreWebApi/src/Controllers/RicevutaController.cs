@@ -48,16 +48,16 @@ namespace LANDERIO.Validatore.WebApi.Controllers
         public ResponseModel GenerazioneEnvelope()
         {
             string xsltEnvInput;
-            string xsdInputIndex;
+            string percorsoIndex;
             if (AppData.FlagModel.Emens)
             {
                 xsltEnvInput = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "EmensEnvelope.xslt");
-                xsdInputIndex = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
+                percorsoIndex = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
             }
             else
             {
                 xsltEnvInput = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, "UniemensEnvelope.xslt");
-                xsdInputIndex = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
+                percorsoIndex = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index);
             }
 
             var folder = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ZIP);
@@ -67,7 +67,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                 Directory.CreateDirectory(folder);
 
             #region *Esecuzione della trasformazione dell' Envelope*
-            var generazioneEnvelopeInput = new GenerazioneEnvelopeInput(AppData.ReplaceFile, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, xsltEnvInput, xsdInputIndex, AppData.LogValFile, AppData.XMLRicevuta, AppData.TimeStampRichiestaCCDMAG);
+            var generazioneEnvelopeInput = new GenerazioneEnvelopeInput(AppData.ReplaceFile, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, xsltEnvInput, percorsoIndex, AppData.LogValFile, AppData.XMLRicevuta, AppData.TimeStampRichiestaCCDMAG);
             var generazioneEnvelopeOutput = ServiceProvider.RicevutaService.GenerazioneEnvelope(generazioneEnvelopeInput);
             #endregion
 
@@ -80,7 +80,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
                         ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder,
                         "UniemensEnvelopeDistinta.xslt");   // UniemensEnvelopeDistinta.xslt
 
-                generazioneEnvelopeInput = new GenerazioneEnvelopeInput(AppData.ReplaceFile, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, xsltEnvInput, xsdInputIndex, AppData.LogValFile, xmlDistinta, AppData.TimeStampRichiestaCCDMAG);
+                generazioneEnvelopeInput = new GenerazioneEnvelopeInput(AppData.ReplaceFile, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, AppData.ScriptDLL, xsltEnvInput, percorsoIndex, AppData.LogValFile, xmlDistinta, AppData.TimeStampRichiestaCCDMAG);
                 ServiceProvider.RicevutaService.GenerazioneEnvelopeDistinta(generazioneEnvelopeInput);
             }
             #endregion
@@ -123,18 +123,18 @@ namespace LANDERIO.Validatore.WebApi.Controllers
         public ResponseModel AggiuntaContatori()
         {
 
-            string xsd;
+            string percorsoIndex;
             if (AppData.FlagModel.Emens)
-                xsd = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index); // Index.xml
+                percorsoIndex = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEmens, ConfigurazioniWorkspace.NomeFile_XML_Index); // Index.xml
             else
-                xsd = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index); // Index.xml
+                percorsoIndex = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliEstesi, ConfigurazioniWorkspace.Applicazione_NomeCartella_ControlliUniEmens, ConfigurazioniWorkspace.NomeFile_XML_Index); // Index.xml
 
             string inputPath = string.IsNullOrEmpty(AppData.ForzatoFile) ? AppData.CCFile : AppData.ForzatoFile;     // Recupero la distinta contributiva sia dalla STAGING sia dal file forzato
             string stylesheetInput = AppData.FlagModel.Emens ? Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_EmensOutput) : Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.Applicazione_NomeCartella_WorkFolder, ConfigurazioniWorkspace.NomeFile_XSLT_UniEmensOutput);
             string outputPath = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_Output);
             var scriptDLL = AppData.ScriptDLL;
 
-            var aggiuntaContatoriInput = new AggiuntaContatoriInput(inputPath, stylesheetInput, outputPath, scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, xsd);
+            var aggiuntaContatoriInput = new AggiuntaContatoriInput(inputPath, stylesheetInput, outputPath, scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace, percorsoIndex);
             var aggiuntaContatoriOutput = ServiceProvider.RicevutaService.AggiuntaContatori(aggiuntaContatoriInput);
 
             AppData.OutputFile = aggiuntaContatoriOutput.OutputFile.Percorso;
@@ -197,10 +197,10 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             string outputPath = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_OutError);
             var scriptDLL = AppData.ScriptDLL;
 
-            var aggiuntaContatoriInput = new AggiuntaErroriControlliEstesiInput(inputPath, stylesheetInput, outputPath, scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
-            var aggiuntaContatoriOutput = ServiceProvider.RicevutaService.AggiuntaErroriControlliEstesi(aggiuntaContatoriInput);
+            var aggiuntaErroriControlliEstesiInput = new AggiuntaErroriControlliEstesiInput(inputPath, stylesheetInput, outputPath, scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
+            var aggiuntaErroriControlliEstesiOutput = ServiceProvider.RicevutaService.AggiuntaErroriControlliEstesi(aggiuntaErroriControlliEstesiInput);
 
-            AppData.AggiuntaNamespaceFileEmens = aggiuntaContatoriOutput.AggiuntaNamespaceFileEmens.Percorso;
+            AppData.AggiuntaNamespaceFileEmens = aggiuntaErroriControlliEstesiOutput.AggiuntaNamespaceFileEmens.Percorso;
             return GetResponse<ResponseBase>(null);
         }
 
@@ -216,10 +216,10 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             string outputPath = Path.Combine(AppData.CurrentPath, ConfigurazioniWorkspace.NomeFile_XML_Output);
             var scriptDLL = AppData.ScriptDLL;
 
-            var aggiuntaContatoriInput = new AggiuntaNamespacesInput(inputPath, stylesheetInput, outputPath, scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
-            var aggiuntaContatoriOutput = ServiceProvider.RicevutaService.AggiuntaNamespaces(aggiuntaContatoriInput);
+            var aggiuntaNamespacesInput = new AggiuntaNamespacesInput(inputPath, stylesheetInput, outputPath, scriptDLL, ConfigurazioniWorkspace.ENV_RuntimeDLLNamespace);
+            var aggiuntaNamespacesOutput = ServiceProvider.RicevutaService.AggiuntaNamespaces(aggiuntaNamespacesInput);
 
-            AppData.AggiuntaNamespaceFile = aggiuntaContatoriOutput.AggiuntaNamespaceFile;
+            AppData.AggiuntaNamespaceFile = aggiuntaNamespacesOutput.AggiuntaNamespaceFile;
             return GetResponse();
         }
 
@@ -288,8 +288,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
         {
             string InputPath = AppData.CCFile;
             var RicevutaService = ServiceProvider.RicevutaService;
-            string visualizzaXml = RicevutaService.VisualizzaXml(InputPath);
-            return visualizzaXml;
+            return RicevutaService.VisualizzaXml(InputPath);
         }
 
         /// <summary>
@@ -311,8 +310,7 @@ namespace LANDERIO.Validatore.WebApi.Controllers
             }
 
             var RicevutaService = ServiceProvider.RicevutaService;
-            dynamic visualizzaLogDistinta = RicevutaService.VisualizzaLogDistinta(inputXml, inputXslt, inputDll, outputFileHtml, inputRuntimeDLLNamespace);
-            return visualizzaLogDistinta;
+            return RicevutaService.VisualizzaLogDistinta(inputXml, inputXslt, inputDll, outputFileHtml, inputRuntimeDLLNamespace);
         }
     }
 }
