@@ -144,8 +144,7 @@ public class ErroriControlliViewModel : ErroriControlliModel
                             // Labels starting with "CF" get their first F lowercased, so
                             // "CFAzienda" becomes "CfAzienda". This changes the shared chiave item
                             // itself, not a copy of the label.
-                            var verifica = item.valore.IndexOf("CF");
-                            if (verifica == 0)
+                            if (item.valore.IndexOf("CF") == 0)
                             {
                                 var item_split = item.valore.Split("F", 2);
                                 item.valore = item_split[0] + "f" + item_split[1];

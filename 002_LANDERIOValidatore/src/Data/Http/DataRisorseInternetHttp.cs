@@ -182,7 +182,7 @@ namespace LANDERIO.Validatore.Data.Http
 
             using (ValidatoreProxyProvider proxyProvider = new ValidatoreProxyProvider(true))
             {
-                var proxy = proxyProvider.GetProxy(configurazioniModel);
+                proxyProvider.GetProxy(configurazioniModel);
 
                 try
                 {
@@ -217,7 +217,7 @@ namespace LANDERIO.Validatore.Data.Http
 
             using (ValidatoreProxyProvider proxyProvider = new ValidatoreProxyProvider(true))
             {
-                var proxy = proxyProvider.GetProxy(configurazioniModel);
+                proxyProvider.GetProxy(configurazioniModel);
 
                 try
                 {
@@ -255,7 +255,7 @@ namespace LANDERIO.Validatore.Data.Http
 
                 using (ValidatoreProxyProvider proxyProvider = new ValidatoreProxyProvider(true))
                 {
-                    var proxy = proxyProvider.GetProxy(configurazioniModel);
+                    proxyProvider.GetProxy(configurazioniModel);
 
                     switch (tipoDataSet)
                     {
@@ -311,7 +311,7 @@ namespace LANDERIO.Validatore.Data.Http
 
             using (ValidatoreProxyProvider proxyProvider = new ValidatoreProxyProvider(true))
             {
-                var proxy = proxyProvider.GetProxy(impostazioniApplicazione);
+                proxyProvider.GetProxy(impostazioniApplicazione);
                 
                     try
                     {
@@ -383,7 +383,7 @@ namespace LANDERIO.Validatore.Data.Http
                 using (ValidatoreProxyProvider proxyProvider = new ValidatoreProxyProvider(true))
                 {
                     DownloadResponse response = null;
-                    var proxy = proxyProvider.GetProxy(configurazioniModel);
+                    proxyProvider.GetProxy(configurazioniModel);
                     
                         try
                         {
@@ -424,29 +424,29 @@ namespace LANDERIO.Validatore.Data.Http
         {
             string basicHttpSecurityMode = Root.ApplicazioneData.LetturaConfigurazioniWorkspace().ENV_BasicHttpSecurityMode;
 
-            BasicHttpBinding wsHttpBinding = new BasicHttpBinding();
-            wsHttpBinding.MaxReceivedMessageSize = 2147483647;
-            wsHttpBinding.MaxBufferPoolSize = 2147483647;
-            wsHttpBinding.MaxBufferSize = 2147483647;
-            wsHttpBinding.BypassProxyOnLocal = false;
-            wsHttpBinding.UseDefaultWebProxy = true;
-            wsHttpBinding.AllowCookies = false;
+            BasicHttpBinding binding = new BasicHttpBinding();
+            binding.MaxReceivedMessageSize = int.MaxValue;
+            binding.MaxBufferPoolSize = int.MaxValue;
+            binding.MaxBufferSize = int.MaxValue;
+            binding.BypassProxyOnLocal = false;
+            binding.UseDefaultWebProxy = true;
+            binding.AllowCookies = false;
 
             switch (basicHttpSecurityMode)
             {
                 case "None":
-                    wsHttpBinding.Security.Mode = BasicHttpSecurityMode.None;
+                    binding.Security.Mode = BasicHttpSecurityMode.None;
                     break;
                 case "Transport":
-                    wsHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
+                    binding.Security.Mode = BasicHttpSecurityMode.Transport;
                     break;
                 default:
                     break;
             }
 
-            wsHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
-            wsHttpBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.Windows;
-            return wsHttpBinding;
+            binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
+            binding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.Windows;
+            return binding;
         }
 
         private static bool JsonValido(string jsonInput)

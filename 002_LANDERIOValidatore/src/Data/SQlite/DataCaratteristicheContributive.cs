@@ -159,11 +159,11 @@ namespace LANDERIO.Validatore.Data.SQLite
         CCModel IDataCaratteristicheContributive.LeggiCaratteristicaPosContributivaArchiviata(string matricola, string annoMese, TipiCC tipoCC)
             => LeggiArchiviata<CCModel>("cc", ("Matricola", matricola), ("AnnoMese", annoMese), ("TipoCC", (int)tipoCC));
 
-        CCPosPaModel IDataCaratteristicheContributive.LeggiCaratteristicaPosPaArchiviata(string CDAzienda, string annoMeseDenuncia, string PRGAzienda)
-            => LeggiArchiviata<CCPosPaModel>("ccpospa", ("CFAzienda", CDAzienda), ("AnnoMeseDenuncia", annoMeseDenuncia), ("PRGAzienda", PRGAzienda), ("TipoCC", (int)TipiCC.Uniemens_PosPa));
+        CCPosPaModel IDataCaratteristicheContributive.LeggiCaratteristicaPosPaArchiviata(string cfAzienda, string annoMeseDenuncia, string PRGAzienda)
+            => LeggiArchiviata<CCPosPaModel>("ccpospa", ("CFAzienda", cfAzienda), ("AnnoMeseDenuncia", annoMeseDenuncia), ("PRGAzienda", PRGAzienda), ("TipoCC", (int)TipiCC.Uniemens_PosPa));
 
-        CCPosPaModel IDataCaratteristicheContributive.LeggiCaratteristicaPosPaEnteAppArchiviata(string CDAzienda, string annoMeseDenuncia, string PRGAzienda, string CFAziendaEnteApp, string PRGAziendaEnteApp)
-            => LeggiArchiviata<CCPosPaModel>("ccpospa", ("CFAzienda", CDAzienda), ("AnnoMeseDenuncia", annoMeseDenuncia), ("PRGAzienda", PRGAzienda), ("CFAziendaEnteApp", CFAziendaEnteApp), ("PRGAziendaEnteApp", PRGAziendaEnteApp), ("TipoCC", (int)TipiCC.Uniemens_PosPaEnteApp));
+        CCPosPaModel IDataCaratteristicheContributive.LeggiCaratteristicaPosPaEnteAppArchiviata(string cfAzienda, string annoMeseDenuncia, string PRGAzienda, string CFAziendaEnteApp, string PRGAziendaEnteApp)
+            => LeggiArchiviata<CCPosPaModel>("ccpospa", ("CFAzienda", cfAzienda), ("AnnoMeseDenuncia", annoMeseDenuncia), ("PRGAzienda", PRGAzienda), ("CFAziendaEnteApp", CFAziendaEnteApp), ("PRGAziendaEnteApp", PRGAziendaEnteApp), ("TipoCC", (int)TipiCC.Uniemens_PosPaEnteApp));
 
         List<CCModel> IDataCaratteristicheContributive.PersistenzaCCEmens(IEnumerable<CCModel> result) => Persistenza("cc", result.ToList()) ?? new();
 

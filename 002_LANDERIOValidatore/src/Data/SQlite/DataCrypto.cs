@@ -100,8 +100,8 @@ namespace LANDERIO.Validatore.Data.SQlite
 
                 using (Stream input = File.OpenRead(envelope))
                 {
-                    Stream outputCryStrem = null;
-                    Stream outputSigStrem = null;
+                    Stream outputCryStream = null;
+                    Stream outputSigStream = null;
 
                     string nomeFile = Path.GetFileNameWithoutExtension(xmlInput);
 
@@ -111,20 +111,20 @@ namespace LANDERIO.Validatore.Data.SQlite
                     rc2CryptoServiceProvider.Key = keyOri;
                     rc2CryptoServiceProvider.IV = IVOri;
 
-                    using (outputCryStrem = Encrypt(input, out outputValue, rc2CryptoServiceProvider))
+                    using (outputCryStream = Encrypt(input, out outputValue, rc2CryptoServiceProvider))
                     {
-                        using (outputSigStrem = ExecuteSign(outputCryStrem))
+                        using (outputSigStream = ExecuteSign(outputCryStream))
                         {
                             //dopo encode viene resettata la stream del file dalla posizione di fine
                             StreamFile cryFile = new StreamFile();
                             StreamFile sigFile = new StreamFile();
 
                             cryFile.FileName = nomeFile + ".cry";
-                            cryFile.Stream = outputCryStrem;
+                            cryFile.Stream = outputCryStream;
                             cryFile.Stream.Position = 0;  //reset dello stream a 0
 
                             sigFile.FileName = nomeFile + ".sgn";
-                            sigFile.Stream = outputSigStrem;
+                            sigFile.Stream = outputSigStream;
                             sigFile.Stream.Position = 0;  //reset dello stream a 0
 
                             List<StreamFile> streamFiles = new List<StreamFile>();
@@ -137,12 +137,12 @@ namespace LANDERIO.Validatore.Data.SQlite
 
                     using (StreamReader stmReader = new StreamReader(outputZipStream))
                     {
-                        byte[] mobinaryData = new byte[outputZipStream.Length];
-                        outputZipStream.Read(mobinaryData, 0, mobinaryData.Length);
+                        byte[] datiZip = new byte[outputZipStream.Length];
+                        outputZipStream.Read(datiZip, 0, datiZip.Length);
                         
                         using (FileStream fileStream = new FileStream(fileOutPut, FileMode.Create))
                         {
-                            fileStream.Write(mobinaryData, 0, mobinaryData.Length);
+                            fileStream.Write(datiZip, 0, datiZip.Length);
                             fileStream.Flush();
                         }
                     }
@@ -167,7 +167,7 @@ namespace LANDERIO.Validatore.Data.SQlite
             Stream input = File.OpenRead(xmlInput);
             Stream output = null;
             string nomeFile = Path.GetFileNameWithoutExtension(xmlInput);
-            string outPutFileTag = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), nomeFile + "Envelope.xml");
+            string percorsoEnvelope = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), nomeFile + "Envelope.xml");
 
             RC2CryptoServiceProvider rc2CryptoServiceProvider = new RC2CryptoServiceProvider();
             rc2CryptoServiceProvider.Key = algorithmKey;
@@ -178,7 +178,7 @@ namespace LANDERIO.Validatore.Data.SQlite
                 byte[] binaryData = new byte[output.Length];
                 output.Read(binaryData, 0, binaryData.Length);
 
-                using (FileStream fStream = new FileStream(outPutFileTag, FileMode.Create))
+                using (FileStream fStream = new FileStream(percorsoEnvelope, FileMode.Create))
                 {
                     fStream.Write(binaryData, 0, binaryData.Length);
                     fStream.Flush();
@@ -190,9 +190,7 @@ namespace LANDERIO.Validatore.Data.SQlite
 
                 XPathNavigator xPathNavigator = xPathDocument.CreateNavigator();
 
-                string InnerXml1 = "//UniemensEnvelope/UniemensBody/DenunceMensili";
-
-                var node = xPathNavigator.SelectSingleNode(InnerXml1);
+                var node = xPathNavigator.SelectSingleNode("//UniemensEnvelope/UniemensBody/DenunceMensili");
                 MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(node.InnerXml));
 
                 Root.FileSystemData.UnzipStream(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), memoryStream);
@@ -210,7 +208,7 @@ namespace LANDERIO.Validatore.Data.SQlite
 
             ICryptoTransform encryptor = rc2.CreateEncryptor(rc2.Key, rc2.IV);
 
-            CryptoStream crypotEncStream = new CryptoStream(outputStreamEnc, encryptor, CryptoStreamMode.Write);
+            CryptoStream cryptoEncStream = new CryptoStream(outputStreamEnc, encryptor, CryptoStreamMode.Write);
 
             long inputLength = source.Length;
 
@@ -220,17 +218,17 @@ namespace LANDERIO.Validatore.Data.SQlite
 
                 while (source.Read(output, 0, output.Length) > 0)
                 {
-                    crypotEncStream.Write(output, 0, output.Length);
+                    cryptoEncStream.Write(output, 0, output.Length);
                 }
             }
             else
             {
                 output = new byte[inputLength];
                 source.Read(output, 0, output.Length);
-                crypotEncStream.Write(output, 0, output.Length);
+                cryptoEncStream.Write(output, 0, output.Length);
             }
 
-            crypotEncStream.FlushFinalBlock();
+            cryptoEncStream.FlushFinalBlock();
             output = outputStreamEnc.ToArray();
 
 
@@ -241,7 +239,7 @@ namespace LANDERIO.Validatore.Data.SQlite
         {
             ICryptoTransform decryptor = rc2.CreateDecryptor(rc2.Key, rc2.IV);
 
-            CryptoStream crypotDecStream = new CryptoStream(source, decryptor, CryptoStreamMode.Read);
+            CryptoStream cryptoDecStream = new CryptoStream(source, decryptor, CryptoStreamMode.Read);
 
             long inputLength = source.Length;
 
@@ -249,7 +247,7 @@ namespace LANDERIO.Validatore.Data.SQlite
             {
                 output = new byte[4096];
 
-                while (crypotDecStream.Read(output, 0, output.Length) > 0)
+                while (cryptoDecStream.Read(output, 0, output.Length) > 0)
                 {
                 }
             }
@@ -257,7 +255,7 @@ namespace LANDERIO.Validatore.Data.SQlite
             {
                 output = new byte[inputLength];
 
-                crypotDecStream.Read(output, 0, output.Length);
+                cryptoDecStream.Read(output, 0, output.Length);
             }
 
             return new MemoryStream(output);

@@ -472,14 +472,12 @@ namespace LANDERIO.Validatore.Data.SQLite
 
             // The file is read back only after the workbook is disposed, so the bytes are
             // complete. Export failures have already returned null before this point.
-            var fileStream = File.ReadAllBytes(file);
-            var fileErrori = new FileErrori()
+            return new FileErrori()
             {
-                File = fileStream,
+                File = File.ReadAllBytes(file),
                 Nome = $"Errori_{DateTime.Now.ToString("ddMMyyyyHHmm")}.xlsx",
                 Tipo = "application/octet-stream"
             };
-            return fileErrori;
         }
 
         /// <inheritdoc/>
@@ -503,14 +501,12 @@ namespace LANDERIO.Validatore.Data.SQLite
                 return null;
             }
 
-            var fileStream = File.ReadAllBytes(file);
-            var fileErrori = new FileErrori()
+            return new FileErrori()
             {
-                File = fileStream,
+                File = File.ReadAllBytes(file),
                 Nome = $"Errori_{DateTime.Now.ToString("ddMMyyyyHHmm")}.pdf",
                 Tipo = "application/octet-stream"
             };
-            return fileErrori;
         }
 
         private void CreaLogValEdit(ref XDocument doc, string logValEdit)

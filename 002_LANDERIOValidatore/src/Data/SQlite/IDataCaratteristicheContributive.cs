@@ -43,12 +43,12 @@ internal interface IDataCaratteristicheContributive
     /// service is not queried again.
     /// </summary>
     CCModel LeggiCaratteristicaPosContributivaArchiviata(string matricola, string annoMese, TipiCC tipoCC);
-    CCPosPaModel LeggiCaratteristicaPosPaArchiviata(string CDAzienda, string annoMeseDenuncia, string PRGAzienda);
+    CCPosPaModel LeggiCaratteristicaPosPaArchiviata(string cfAzienda, string annoMeseDenuncia, string PRGAzienda);
     /// <summary>
     /// Overload keyed also on the appointing body's tax code and sequence number, for declarations
     /// filed on another body's behalf.
     /// </summary>
-    CCPosPaModel LeggiCaratteristicaPosPaEnteAppArchiviata(string CDAzienda, string annoMeseDenuncia, string PRGAzienda, string CFAziendaEnteApp, string PRGAziendaEnteApp);
+    CCPosPaModel LeggiCaratteristicaPosPaEnteAppArchiviata(string cfAzienda, string annoMeseDenuncia, string PRGAzienda, string CFAziendaEnteApp, string PRGAziendaEnteApp);
     /// <summary>
     /// Returns the stored list so callers can keep working on exactly what was written.
     /// </summary>

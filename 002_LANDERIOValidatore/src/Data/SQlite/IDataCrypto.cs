@@ -6,7 +6,7 @@ namespace LANDERIO.Validatore.Data.SQlite;
 internal interface IDataCrypto
 {
     string CompressioneFileElaborato(string currentPath, string aggiuntaNamespaceFile);
-    string ArricchimentoRicevuta(string currentPath, string aggiuntaNamespaceFile);
+    string ArricchimentoRicevuta(string envelope, string base64);
     /// <summary>
     /// Combines the envelope and the processed file into the encoded receipt written to fileOutPut.
     /// </summary>

@@ -11,6 +11,6 @@ internal interface IDataLog
     /// <summary>
     /// Reads the log of one run, selected by both its numeric id and the stream id.
     /// </summary>
-    List<LogModel> LeggiListaLogPerFlusso(string ccurrentPath, long id, string idflusso);
+    List<LogModel> LeggiListaLogPerFlusso(string currentPath, long id, string idflusso);
     byte[] EsportazioneLog(List<LogModel> listaLog, string percorsoDiSalvataggio, string pathDb);
 }

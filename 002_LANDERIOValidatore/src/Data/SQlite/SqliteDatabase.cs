@@ -19,7 +19,7 @@ namespace LANDERIO.Validatore.Data.SQlite
         /// </summary>
         private static readonly object padlock = new object();
         /// <summary>
-        /// istanza dell'unico oggetto presente in classSqliteDatabaseegna la connessione in maniera 'statica'
+        /// istanza dell'unico oggetto della classe SqliteDatabase, che tiene la connessione in maniera 'statica'
         /// </summary>
         private static SqliteDatabase instance = null;
         /// <summary>
@@ -560,7 +560,7 @@ namespace LANDERIO.Validatore.Data.SQlite
         {
             // The value stays -1 unless ExecuteNonQuery completes, which distinguishes a swallowed
             // duplicate key from a statement that affected zero rows.
-            int increment = -1;
+            int righeModificate = -1;
             SqliteCommand command = new SqliteCommand();
             try
             {
@@ -575,13 +575,13 @@ namespace LANDERIO.Validatore.Data.SQlite
                 // The list is added as is. Parameter names in it must match the placeholders in
                 // the query.
                 command.Parameters.AddRange(sqlParameter);
-                increment = command.ExecuteNonQuery();
+                righeModificate = command.ExecuteNonQuery();
             }
             catch (SqliteException sqlex)
             {
                 // The query text and stack trace go to the console before deciding whether to
                 // rethrow, so they appear for both handled and rethrown errors.
-                Console.Write("Error - Connection.executeInsertQuery - Query: " + query + " \nException: \n" + sqlex.StackTrace.ToString());
+                Console.Write("Error - Connection.executeInsertQuery - Query: " + query + " \nException: \n" + sqlex.StackTrace);
                 // Only a UNIQUE constraint violation is swallowed and logged as a warning; the
                 // method then returns -1. Any other SQLite error is rethrown. Callers must
                 // therefore treat -1 as "row not written because of a duplicate key".
@@ -589,7 +589,7 @@ namespace LANDERIO.Validatore.Data.SQlite
                     Root.Logger.ScriviLogWarning("Chiave duplicata", sqlex);
                 else throw;
             }
-            return increment;
+            return righeModificate;
         }
 
         /// <summary>

@@ -124,7 +124,7 @@ namespace LANDERIO.Validatore.Services.AmbienteService
             var output = new EstrazioneControlliOutput();
             try
             {
-                Root.FileSystemData.UnzipControlli(input.PercorsoFileOrigine, input.CartellaDestinazioneDestinazioneControlli);
+                Root.FileSystemData.UnzipControlli(input.PercorsoFileOrigine, input.CartellaDestinazioneControlli);
                 output.OperazioneEseguita = true;
             }
             catch (Exception ex)

@@ -575,21 +575,21 @@ namespace LANDERIO.Validatore.Services.CaratteristicheContributiveService
         /// enumerates it. The page size must be positive, because every row evaluates
         /// (i + 1) % paginazione.
         /// </summary>
-        private static IEnumerable<DataSet> DivisioneDataSet(DataSet dataSetPosAgri, int paginazione)
+        private static IEnumerable<DataSet> DivisioneDataSet(DataSet dataSetCC, int paginazione)
         {
             Root.Logger.ScriviLogDebug("Divido il dataset per chiamata paginata di PosAgri");
             {
-                DataSet singleDataset = dataSetPosAgri.Clone();
+                DataSet singleDataset = dataSetCC.Clone();
 
-                for (int i = 0; i < dataSetPosAgri.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < dataSetCC.Tables[0].Rows.Count; i++)
                 {
-                    singleDataset.Tables[0].Rows.Add(dataSetPosAgri.Tables[0].Rows[i].ItemArray);
+                    singleDataset.Tables[0].Rows.Add(dataSetCC.Tables[0].Rows[i].ItemArray);
                     // A page is emitted after every paginazione rows, except after the last row,
                     // which goes to the final page. With a page size of 100 and 250 rows, the pages
                     // hold rows 0–99, 100–199 and 200–249.
-                    if ((i + 1) % paginazione != 0 || i + 1 == dataSetPosAgri.Tables[0].Rows.Count) continue;
+                    if ((i + 1) % paginazione != 0 || i + 1 == dataSetCC.Tables[0].Rows.Count) continue;
                     yield return singleDataset;
-                    singleDataset = dataSetPosAgri.Clone();
+                    singleDataset = dataSetCC.Clone();
                 }
 
                 Root.Logger.ScriviLogDebug("Fine divisione del dataset per chiamata paginata di PosAgri");

@@ -12,7 +12,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
     /// Service facade over ControlliSemanticiBusiness: each method logs a step, calls the business
     /// layer and raises its own error only when no blocking issue was already logged for that step.
     /// </summary>
-    public class ControlliService : IControlliiService
+    public class ControlliService : IControlliService
     {
         public TrasformazioneTCTLOutput TrasformazioneTCTL(TrasformazioneTCTLInput input)
         {
@@ -73,10 +73,10 @@ namespace LANDERIO.Validatore.Services.ControlliService
             // display mapping only runs if persistence succeeded.
             if (!Root.Logger.Issues.ThereAreBlockingIssues && elaborazioneErrori != null && elaborazioneErrori.Length > 0)
             {
-                List<ErroriControlliModel> erroriControlliViewModel = ErroriControlliModel.Map(elaborazioneErrori);
-                if (!Root.Logger.Issues.ThereAreBlockingIssues && erroriControlliViewModel != null)
+                List<ErroriControlliModel> erroriControlliModelList = ErroriControlliModel.Map(elaborazioneErrori);
+                if (!Root.Logger.Issues.ThereAreBlockingIssues && erroriControlliModelList != null)
                 {
-                    output.OperazioneEseguita = ControlliSemanticiBusiness.PersistenzaErroriSemantici(erroriControlliViewModel);
+                    output.OperazioneEseguita = ControlliSemanticiBusiness.PersistenzaErroriSemantici(erroriControlliModelList);
                 }
             }
             if (!Root.Logger.Issues.ThereAreBlockingIssues && !output.OperazioneEseguita)
@@ -160,7 +160,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
             List<ErroriControlliModel> elaborazioneErrori = ControlliSemanticiBusiness.LetturaErroriSemantici();
             // Only entries with Gravita above 1 are candidates for forcing; a null read leaves
             // this list null.
-            var elaborazioneErroriLivello3 = elaborazioneErrori != null ? elaborazioneErrori.Where(item => item.Gravita > 1).ToList() : null;
+            var elaborazioneErroriGravi = elaborazioneErrori != null ? elaborazioneErrori.Where(item => item.Gravita > 1).ToList() : null;
             // If the read returned null, Count throws here; only an empty list is reported as an
             // error.
             if (!Root.Logger.Issues.ThereAreBlockingIssues && elaborazioneErrori.Count == 0)
@@ -172,11 +172,11 @@ namespace LANDERIO.Validatore.Services.ControlliService
                 //SE NELLE SEGNALAZIONI CI SONO MESSAGGI DI AVVISO (DIVERSI DALL'OK) O ERRORI, CONTINUO CON LA FORZATURA
                 //SE FRA GUESTI CI SONO ERRORI DA FORZARE, EFFETTUO LA FORZATURA
                 //SE GLI ERRORI NON DEVONO ESSERE FORZATI, STOPPO TUTTO
-                if (elaborazioneErroriLivello3.Count == 0)
+                if (elaborazioneErroriGravi.Count == 0)
                 {
                     Root.Logger.ScriviLogWarning("Sono presenti avvisi non bloccanti");
                 }
-                else if (elaborazioneErroriLivello3.Find(item => item.Gravita == 3) != null)
+                else if (elaborazioneErroriGravi.Find(item => item.Gravita == 3) != null)
                 {
                     Root.Logger.ScriviLogErrore("Non è possibile effettuare la forzatura. Sono presenti errori con gravtà 3");
 
@@ -184,7 +184,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
                 else
                 {
                     // Reaching this point means every candidate has Gravita 2 here.
-                    output.FileForzato = ControlliSemanticiBusiness.ForzaturaErroriSemantici(elaborazioneErroriLivello3, input.PercorsoCartellaZip, input.CCFile);
+                    output.FileForzato = ControlliSemanticiBusiness.ForzaturaErroriSemantici(elaborazioneErroriGravi, input.PercorsoCartellaZip, input.CCFile);
                     if (!Root.Logger.Issues.ThereAreBlockingIssues && string.IsNullOrWhiteSpace(output.FileForzato))
                     {
                         Root.Logger.ScriviLogErrore("La forzatura errori semantici non ha restituito alcun valore");

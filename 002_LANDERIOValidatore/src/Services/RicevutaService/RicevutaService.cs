@@ -350,16 +350,15 @@ namespace LANDERIO.Validatore.Services.RicevutaService
             Root.Logger.ScriviLogDebug("Visualizza Log Distinta");
 
             // Calls the data layer directly, unlike the other steps, which go through Business.
-            dynamic FileBusiness = Root.TrasformazioneData.VisualizzaLogDistinta(XmlFileInput, Stylesheet, ScriptDLL, XmlFileOutput, RuntimeDLLNamespace);
+            string logDistinta = Root.TrasformazioneData.VisualizzaLogDistinta(XmlFileInput, Stylesheet, ScriptDLL, XmlFileOutput, RuntimeDLLNamespace);
 
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && string.IsNullOrWhiteSpace(FileBusiness))
+            if (!Root.Logger.Issues.ThereAreBlockingIssues && string.IsNullOrWhiteSpace(logDistinta))
                 Root.Logger.ScriviLogErrore("La Visualizza Log Distinta non ha restituito alcun valore");
 
 
             // The raw result is returned even when it is blank or when a blocking issue exists, so
             // callers must check the logger.
-            string ret = FileBusiness;
-            return ret;
+            return logDistinta;
         }
     }
 }

@@ -26,7 +26,7 @@ using System.Xml.Xsl;
 
 namespace LANDERIO.Validatore.Services.ControlliService 
 {
-    public partial class ControlliService : IControlliiService
+    public partial class ControlliService : IControlliService
     {
     }
 }

@@ -153,7 +153,7 @@ namespace LANDERIO.Validatore.Data.SQlite.Helpers
         private List<List<string>> GetComponentiTestoChiavi(XElement element)
         {
             List<string> testoBase = new();
-            List<string> testoCA = new();
+            List<string> testoRagioneSociale = new();
             List<string> testoAdditivo = new();
             foreach (XElement? des in element.Descendants("chiave"))
             {
@@ -178,7 +178,7 @@ namespace LANDERIO.Validatore.Data.SQlite.Helpers
                             testoBase.Add($"CA: {(string.IsNullOrWhiteSpace(des.Value) ? "(assente)" : des.Value)}");
                             continue;
                         case "RagSocAzienda":
-                            testoCA.Add($"{des.Attribute("valore").Value}: {(string.IsNullOrWhiteSpace(des.Value) ? "(assente)" : des.Value)}");
+                            testoRagioneSociale.Add($"{des.Attribute("valore").Value}: {(string.IsNullOrWhiteSpace(des.Value) ? "(assente)" : des.Value)}");
                             continue;
                         case "TipoContribuzione":
                             testoAdditivo.Add($"T.Contrib.: {(string.IsNullOrWhiteSpace(des.Value) ? "(assente)" : des.Value)}");
@@ -196,7 +196,7 @@ namespace LANDERIO.Validatore.Data.SQlite.Helpers
             // group keeps duplicates.
             return new List<List<string>>
             {
-                testoBase.Distinct().ToList(), testoCA, testoAdditivo.Distinct().ToList()
+                testoBase.Distinct().ToList(), testoRagioneSociale, testoAdditivo.Distinct().ToList()
             };
         }
 

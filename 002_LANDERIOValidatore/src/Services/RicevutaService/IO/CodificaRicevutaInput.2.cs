@@ -16,16 +16,16 @@ namespace LANDERIO.Validatore.Services.RicevutaService.IO
         /// </summary>
         public string Password { get; set; }
 
-        public CodificaRicevutaInput(string xmlInput, string envelope, string cartellaOutput, string password)
+        public CodificaRicevutaInput(string xmlInput, string envelope, string fileOutput, string password)
         {
             if (String.IsNullOrWhiteSpace(xmlInput)) throw new ArgumentOutOfRangeException(nameof(xmlInput));
             if (String.IsNullOrWhiteSpace(envelope)) throw new ArgumentOutOfRangeException(nameof(envelope));
             // The output folder argument is stored in FileOutput.
-            if (String.IsNullOrWhiteSpace(cartellaOutput)) throw new ArgumentOutOfRangeException(nameof(cartellaOutput));
+            if (String.IsNullOrWhiteSpace(fileOutput)) throw new ArgumentOutOfRangeException(nameof(fileOutput));
 
             XMLInput = xmlInput;
             Envelope = envelope;
-            FileOutput = cartellaOutput;
+            FileOutput = fileOutput;
             Password = password;
         }
     }

@@ -5,7 +5,7 @@ namespace LANDERIO.Validatore.Services.AmbienteService.IO
     /// </summary>
     public class EstrazioneControlliInput
     {
-        public string CartellaDestinazioneDestinazioneControlli { get; }
+        public string CartellaDestinazioneControlli { get; }
         public string PercorsoFileOrigine { get; }
     }
 }

@@ -5,7 +5,7 @@ namespace LANDERIO.Validatore.Services.ControlliService;
 /// <summary>
 /// Service contract for transform, input schema validation, extended checks and error handling.
 /// </summary>
-internal interface IControlliiService
+internal interface IControlliService
 {
     /// <summary>
     /// The transform comes first; validation and extended checks then work on its output.
