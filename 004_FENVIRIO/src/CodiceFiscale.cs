@@ -347,7 +347,6 @@ public class CodiceFiscale
         String strOmocodici = "LMNPQRSTUV";
         int i;
         string vp;
-        string lv;
         string strCarattere;
         bool risultato = false;
 
@@ -362,8 +361,7 @@ public class CodiceFiscale
         {
             if (MyIsNumeric(vp.Substring(i, 1)) == false)
             {
-                lv = vp.Substring(i, 1).ToUpper();
-                strCarattere = lv;
+                strCarattere = vp.Substring(i, 1).ToUpper();
                 if (strOmocodici.IndexOf(strCarattere) == -1)
                 {
                     risultato = false;

@@ -243,7 +243,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                         //CA
                         try
                         {
-                            sCA = nodo.SelectSingleNode("StringaCA").InnerText.Trim().ToString();
+                            sCA = nodo.SelectSingleNode("StringaCA").InnerText.Trim();
                         }
                         catch (Exception ex)
                         {
@@ -266,7 +266,7 @@ namespace LANDERIO.Validatore.FENVIRIO
 
                         try
                         {
-                            sRaccUL = nodo.SelectSingleNode("RaccUL").InnerText.Trim().ToString();
+                            sRaccUL = nodo.SelectSingleNode("RaccUL").InnerText.Trim();
                         }
                         catch (Exception ex)
                         {
@@ -364,7 +364,7 @@ namespace LANDERIO.Validatore.FENVIRIO
 
                         try
                         {
-                            sUPR = nodo.SelectSingleNode("UnitaProduttive").InnerText.Trim().ToString();
+                            sUPR = nodo.SelectSingleNode("UnitaProduttive").InnerText.Trim();
                         }
                         catch (Exception ex)
                         {
@@ -430,12 +430,11 @@ namespace LANDERIO.Validatore.FENVIRIO
                     xnode = xdoc.SelectSingleNode(sSelectNode);
                     if (xnode != null)
                     {
-                        var nodo = xnode;
                         string s = "";
                         // Esito and MotivoErrore are emitted only when Esito is not "0"; a record
                         // without an Esito element makes this line throw, and the exception is
                         // rethrown below.
-                        if (nodo.SelectSingleNode("Esito").InnerText != "0")
+                        if (xnode.SelectSingleNode("Esito").InnerText != "0")
                         {
                             s += ManageXmlNode(xnode, "Esito");
                             s += ManageXmlNode(xnode, "MotivoErrore");
@@ -504,8 +503,7 @@ namespace LANDERIO.Validatore.FENVIRIO
 
             if (sourceElementName == null)
             { sourceElementName = elementName; }
-            XmlNode nodo = sourceNode;
-            if (nodo.SelectSingleNode(sourceElementName) is XmlNode xnode)
+            if (sourceNode.SelectSingleNode(sourceElementName) is XmlNode xnode)
             {
                 string value = PulisciValoreNodo(xnode.InnerText);
 
@@ -661,9 +659,8 @@ namespace LANDERIO.Validatore.FENVIRIO
                     xnode = xdoc.SelectSingleNode(sSelectNode);
                     if (xnode != null)
                     {
-                        var nodo = xnode;
                         string s = "";
-                        if (nodo.SelectSingleNode("Esito").InnerText != "0")
+                        if (xnode.SelectSingleNode("Esito").InnerText != "0")
                         {
                             s += ManageXmlNode(xnode, "Esito");
                             s += ManageXmlNode(xnode, "MotivoErrore");

@@ -26,7 +26,7 @@ namespace LANDERIO.Validatore.FENVIRIO
             XPathExpression expr;
             XPathNodeIterator iterator;
             String s, c, q1, q2, att, cod;
-            bool DalRes, CRes, QualRes, Q1Res, Q2Res, TCRes;
+            bool DalRes, CRes, CARes, Q1Res, Q2Res, TCRes;
             String sCSC = string.Empty;
             String sCA = string.Empty;
             bool bValreturn = false;
@@ -62,7 +62,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                         iter.Current.MoveToFirstChild();
                         DalRes = true;
                         CRes = true;
-                        QualRes = true;
+                        CARes = true;
                         Q1Res = true;
                         Q2Res = true;
                         TCRes = true;
@@ -106,7 +106,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                                         // the declared CA string, as a substring.
                                         if (sCA.IndexOf(att) == -1)
                                         {
-                                            QualRes = false;
+                                            CARes = false;
                                         }
                                     }
                                     break;
@@ -143,7 +143,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                             }
                         }
                         //Result
-                        if ((DalRes) & (CRes) & (QualRes) & (Q1Res) & (Q2Res) & (TCRes))
+                        if ((DalRes) & (CRes) & (CARes) & (Q1Res) & (Q2Res) & (TCRes))
                         {
                             bValreturn = true;
                             break;
@@ -213,7 +213,7 @@ namespace LANDERIO.Validatore.FENVIRIO
             {
                 retVal = Convert.ToInt32(Data.Substring(0, 4) + Data.Substring(5, 2) + Data.Substring(Data.Length - 2, 2));
             }
-            return Convert.ToInt32(retVal);
+            return retVal;
         }
 
         public bool Compatibile(String Qual1, String Qual2, String TipoContribuzione)
@@ -292,18 +292,18 @@ namespace LANDERIO.Validatore.FENVIRIO
             return bret;
         }
 
-        private bool CompatibileQTC(String QDM, String TC)
+        private bool CompatibileQTC(String qualifica, String TC)
         {
             XPathNavigator nav;
             XPathExpression expr;
-            bool QJ = false;
+            bool compatibile = false;
             String _PercorsoFile_CTL = "";
              _PercorsoFile_CTL = ResolveFileUrl("TabCompQualTC", @"Controlli\XML\CompQualTC.xml");
 
             XPathDocument doc = new XPathDocument(_PercorsoFile_CTL);
             nav = doc.CreateNavigator();
 
-            expr = nav.Compile("/Import/Row[qualifica=" + XPathLiteral(QDM) + " and tipocontrib = " + XPathLiteral(TC) + "]");
+            expr = nav.Compile("/Import/Row[qualifica=" + XPathLiteral(qualifica) + " and tipocontrib = " + XPathLiteral(TC) + "]");
             if (nav.Select(expr).Count > 0)
             {
                 if (bCercaPT)
@@ -313,24 +313,24 @@ namespace LANDERIO.Validatore.FENVIRIO
                     expr = nav.Compile("/Import/Row[(qualifica='Y' and tipocontrib = " + XPathLiteral(TC) + ") or (qualifica='O' and tipocontrib = " + XPathLiteral(TC) + ")]");
                     if (nav.Select(expr).Count > 0)
                     {
-                        QJ = true;
+                        compatibile = true;
                     }
                     else
                     {
-                        QJ = false;
+                        compatibile = false;
                     }
 
                 }
                 else
                 {
-                    QJ = true;
+                    compatibile = true;
                 }
             }
             else
             {
-                QJ = false;
+                compatibile = false;
             }
-            return QJ;
+            return compatibile;
         }
 
 
@@ -345,7 +345,7 @@ namespace LANDERIO.Validatore.FENVIRIO
             XPathNavigator nav;
             XPathExpression expr;
             XPathNodeIterator iterator;
-            DateTime demand;
+            DateTime dataRiferimento;
             String DataStart = "";
             String DataEnd = "";
             String PathCodici;
@@ -357,15 +357,15 @@ namespace LANDERIO.Validatore.FENVIRIO
                 String _PercorsoFile_CTL = ResolveFileUrl("ValoriCodificati", @"Controlli\XML\Codici.xml");
                 if (AnnoMese != "")
                 {
-                    demand = DateTime.ParseExact(AnnoMese, "yyyyMM", CultureInfo.InvariantCulture);
-                    int Gg = System.DateTime.DaysInMonth(demand.Year, demand.Month);
-                    demand = new DateTime(demand.Year, demand.Month, Gg);
+                    dataRiferimento = DateTime.ParseExact(AnnoMese, "yyyyMM", CultureInfo.InvariantCulture);
+                    int Gg = System.DateTime.DaysInMonth(dataRiferimento.Year, dataRiferimento.Month);
+                    dataRiferimento = new DateTime(dataRiferimento.Year, dataRiferimento.Month, Gg);
                 }
                 else
                 {
                     // Without AnnoMese the reference date is 31 January of the current year; with
                     // AnnoMese it is the last day of that month.
-                    demand = new DateTime(System.DateTime.Now.Year, 1, 31);
+                    dataRiferimento = new DateTime(System.DateTime.Now.Year, 1, 31);
                 }
 
                 XPathDocument doc = new XPathDocument(_PercorsoFile_CTL);
@@ -415,7 +415,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                             }
                             // A valid range is inclusive at both ends. Empty or missing Dal or Al
                             // values make DateTime.Parse throw.
-                            if ((DateTime.Parse(DataStart) > demand) | (DateTime.Parse(DataEnd) < demand))
+                            if ((DateTime.Parse(DataStart) > dataRiferimento) | (DateTime.Parse(DataEnd) < dataRiferimento))
                             {
                                 valido = false;
                             }

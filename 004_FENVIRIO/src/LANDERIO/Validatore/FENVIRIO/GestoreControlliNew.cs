@@ -13,7 +13,7 @@ namespace LANDERIO.Validatore.FENVIRIO
         /// null.
         /// </summary>
         static DBCodici cods = null;
-        static string alteranativeUrl;
+        static string alternativeUrl;
         static string alternativeBasePath;
         public static void Init()
         {
@@ -28,7 +28,7 @@ namespace LANDERIO.Validatore.FENVIRIO
 
         public static void Init(String basePath, String url)
         {
-            alteranativeUrl = url;
+            alternativeUrl = url;
             LoadCodici(basePath);
         }
 
@@ -98,7 +98,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                 {
                     // Without a URL set by Init(basePath, url), the result is just the relative
                     // path.
-                    return alteranativeUrl + PathRelativo;
+                    return alternativeUrl + PathRelativo;
                 }
             }
         }

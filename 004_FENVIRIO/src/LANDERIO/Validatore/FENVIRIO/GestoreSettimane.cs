@@ -37,23 +37,19 @@ namespace LANDERIO.Validatore.FENVIRIO
             string sgiorno = string.Format(Giorno.ToString(), "00");
             // Only the first four characters and the last two are read, so any separator between
             // the year and the month is ignored.
-            string AnnoMeseGiorno = AnnoMese.Substring(0, 4) + AnnoMese.Substring(AnnoMese.Length - 2, 2);
-
-            int weekNumber;
+            string annoMeseCompatto = AnnoMese.Substring(0, 4) + AnnoMese.Substring(AnnoMese.Length - 2, 2);
 
             var tempCI = Thread.CurrentThread.CurrentCulture;
 
             try
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                DateTime day = new DateTime(Convert.ToInt32(AnnoMeseGiorno.Substring(0, 4)), Convert.ToInt32(AnnoMeseGiorno.Substring(AnnoMeseGiorno.Length - 2, 2)), Convert.ToInt32(sgiorno));
+                DateTime day = new DateTime(Convert.ToInt32(annoMeseCompatto.Substring(0, 4)), Convert.ToInt32(annoMeseCompatto.Substring(annoMeseCompatto.Length - 2, 2)), Convert.ToInt32(sgiorno));
 
                 // Weeks are counted from the first day of the year (Jan 1 is always week 1), with
                 // weeks starting on Sunday. The culture is switched to en-US only for this call
                 // and restored in finally, even when the date is invalid.
-                weekNumber = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(day, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
-
-                return weekNumber;
+                return CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(day, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
             }
             catch (Exception)
             {
@@ -439,11 +435,9 @@ namespace LANDERIO.Validatore.FENVIRIO
             Inizio = new DateTime(Anno, Mese, 1);
             Fine = new DateTime(Anno, Mese, DateTime.DaysInMonth(Anno, Mese));
 
-            int i_Fine = Fine.Day;
-
             // A termination on the last day leaves the whole month in place. Any other value must
             // be a valid day of the month.
-            if (sLicenziamento != i_Fine)
+            if (sLicenziamento != Fine.Day)
             {
                 Fine = new DateTime(Anno, Mese, sLicenziamento);
             }
@@ -611,9 +605,7 @@ namespace LANDERIO.Validatore.FENVIRIO
                 Inizio = new DateTime(Anno, Mese, sAssunzione);
             }
 
-            int i_Fine = Fine.Day;
-
-            if (sLicenziamento != i_Fine)
+            if (sLicenziamento != Fine.Day)
             {
                 Fine = new DateTime(Anno, Mese, sLicenziamento);
             }

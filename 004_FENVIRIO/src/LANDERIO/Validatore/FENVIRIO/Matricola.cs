@@ -21,7 +21,7 @@ namespace LANDERIO.Validatore.FENVIRIO
             if ((MyIsNumeric(sMatr) && sMatr.Trim().Length == 10))
             {
                 // cod provincia
-                iProvMatricola = Convert.ToInt32(sMatr.Substring(0, 2).ToString());
+                iProvMatricola = Convert.ToInt32(sMatr.Substring(0, 2));
 
                 if ((iProvMatricola >= 0) && (iProvMatricola <= iMaxCodProvincia))
                 {
