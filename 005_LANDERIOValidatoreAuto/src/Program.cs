@@ -203,7 +203,7 @@ namespace LANDERIO.ValidatoreAuto
 
                 // Every mode above no, so both system and custom, needs domain, user and pass; no
                 // (value 0) skips the check.
-                if (proxyMode > 0)
+                if (proxyMode > ProxyModeArgument.no)
                 {
                     string domain = symbolResult.GetValueForOption(_proxyDomain);
                     string user = symbolResult.GetValueForOption(_proxyUser);

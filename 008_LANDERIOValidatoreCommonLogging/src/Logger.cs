@@ -100,11 +100,11 @@ namespace LANDERIO.Validatore.Common.Logging
             command.CommandText = "INSERT INTO log (DateTime, LogLevel, CallerModule, CallerMethodName, CallerMethodParams, Msg, IdFlusso) VALUES (@DateTime, @LogLevel, @CallerModule, @CallerMethodName, @CallerMethodParams, @Msg, @IdFlusso)";
             command.Parameters.AddWithValue("@DateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             command.Parameters.AddWithValue("@LogLevel", (int)livelloLog);
-            command.Parameters.AddWithValue("@CallerModule", (object)metodo?.DeclaringType?.FullName ?? "");
-            command.Parameters.AddWithValue("@CallerMethodName", (object)metodo?.Name ?? "");
+            command.Parameters.AddWithValue("@CallerModule", metodo?.DeclaringType?.FullName ?? "");
+            command.Parameters.AddWithValue("@CallerMethodName", metodo?.Name ?? "");
             command.Parameters.AddWithValue("@CallerMethodParams", string.Join(", ", Array.ConvertAll(metodo?.GetParameters() ?? [], p => p.Name)));
             command.Parameters.AddWithValue("@Msg", ex == null ? messaggio : $"{messaggio}{Environment.NewLine}{ex}");
-            command.Parameters.AddWithValue("@IdFlusso", (object)IdFlusso ?? "");
+            command.Parameters.AddWithValue("@IdFlusso", IdFlusso ?? "");
             command.ExecuteNonQuery();
         }
     }

@@ -14,7 +14,7 @@ namespace LANDERIO.ValidatoreAuto.Plug
         /// <summary>
         /// Caches resolved paths by full assembly name, so each name is resolved only once.
         /// </summary>
-        Dictionary<string, string> ad = new Dictionary<string, string>();
+        Dictionary<string, string> percorsiRisolti = new Dictionary<string, string>();
 
 
         public PluginLoadContext(string pluginPath)
@@ -25,9 +25,9 @@ namespace LANDERIO.ValidatoreAuto.Plug
         protected override Assembly Load(AssemblyName assemblyName)
         {
             string assemblyPath = null;
-            if (ad.ContainsKey(assemblyName.FullName))
+            if (percorsiRisolti.ContainsKey(assemblyName.FullName))
             {
-                assemblyPath = ad[assemblyName.FullName];
+                assemblyPath = percorsiRisolti[assemblyName.FullName];
             }
             else
             {
@@ -36,7 +36,7 @@ namespace LANDERIO.ValidatoreAuto.Plug
 
             if (assemblyPath != null)
             {
-                if (!ad.ContainsKey(assemblyName.FullName)) ad.Add(assemblyName.FullName, assemblyPath);
+                if (!percorsiRisolti.ContainsKey(assemblyName.FullName)) percorsiRisolti.Add(assemblyName.FullName, assemblyPath);
                 return LoadFromAssemblyPath(assemblyPath);
             }
 

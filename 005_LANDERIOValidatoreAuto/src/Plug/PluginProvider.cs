@@ -39,8 +39,7 @@ namespace LANDERIO.ValidatoreAuto.Plug
 
             // Loading from a byte copy means the dll file is never held open.
             var stream = new MemoryStream(File.ReadAllBytes(dllPath));
-            var libConfigAssembly = plc.LoadFromStream(stream);
-            return libConfigAssembly;
+            return plc.LoadFromStream(stream);
         }
 
         static IWorker CreateInstance(Assembly assembly)

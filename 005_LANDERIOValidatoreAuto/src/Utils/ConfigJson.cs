@@ -7,7 +7,7 @@ namespace LANDERIO.ValidatoreAuto.Utils
     /// </summary>
     class ConfigJson
     {
-        static readonly string _m = @"LANDERIO.ValidatoreAuto.Resources.Config.json";
+        static readonly string _nomeRisorsa = @"LANDERIO.ValidatoreAuto.Resources.Config.json";
 
         /// <summary>
         /// The key is a JSON path for SelectToken. Any failure, such as a missing resource, a
@@ -18,7 +18,7 @@ namespace LANDERIO.ValidatoreAuto.Utils
             string result = null;
             try
             {
-                using var stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(_m);
+                using var stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(_nomeRisorsa);
                 using var reader = new StreamReader(stream);
                 var json = JObject.Parse(reader.ReadToEnd());
 

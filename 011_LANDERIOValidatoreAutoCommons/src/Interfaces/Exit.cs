@@ -32,7 +32,7 @@ public class Exit
 
         if (ex != null)
         {
-            exit.Message = $"{exit.Message}{Environment.NewLine}Dettagli errore:{Environment.NewLine}{ex.ToString()}";
+            exit.Message = $"{exit.Message}{Environment.NewLine}Dettagli errore:{Environment.NewLine}{ex}";
         }
 
         return exit;

@@ -6,7 +6,7 @@ public static class Logger
     {
         // With no format values the text is printed as is, so braces in it need no escaping.
         var data = args != null && args.Length > 0 ? string.Format(format, args) : format;
-        Console.WriteLine($"{data}");
+        Console.WriteLine(data);
     }
 
     public static void Write(string format, params object[] args)
