@@ -56,7 +56,7 @@ namespace LANDERIO.Validatore.Business
                         // later matches only add codes.
                         item = new ErroriControlliModel
                         {
-                            Gravita = (string.IsNullOrEmpty(gravità) ? 1000 : Convert.ToInt32(gravità)),
+                            Gravita = valoreGravità,
                             TipoDenuncia = GetTipoDenuncia(err[i].presentazione),
                             CFAzienda = err[i].cfAzienda,
                             AnnoMeseDenuncia = err[i].annoMeseDenuncia,
