@@ -8,6 +8,7 @@ using LANDERIO.Validatore.Services.CaratteristicheContributiveService.IO;
 using System.Text;
 using System.Xml.Linq;
 using Xunit;
+using WS_CC = ControlliEstesi_DLL.WS_CC;
 
 namespace LANDERIO.Tests;
 
@@ -153,6 +154,21 @@ public class CaratteristicheContributiveTests
 
         Assert.Equal([[0, 2], [2, 0]], iscritti.Select(i => i.Element("CaratteristicheContributivePubblico").Elements("CodiceEnte").Select(e => e.Descendants("Attributi").Count())));
         Assert.False(Root.Logger.Issues.ThereAreBlockingIssues);
+    }
+
+    /// <summary>Descriptions and attribute values with commas come back whole, for the declaring body and for its membership bodies.</summary>
+    [Fact]
+    public void ListaPosPA_VirgoleNeiControlliRestanoNeiValori()
+    {
+        var car = new WS_CC.o_car_cont_pub { dataSistema = new DateTime(2024, 3, 1), codiceEnte = new() { tipoEnte = "COM", descNaturaGiuridica = "Comune", ancngCodClass = "C1", descClassificazione = "Enti locali", controlli = [
+            new() { tipoControllo = "GEST", descTipoControllo = "Gestioni, ammesse", attrs = [new() { codice = "CPDEL", attributo = "S,T", dataInizio = new DateTime(2000, 1, 1) }] },
+            new() { tipoControllo = "RET", descTipoControllo = "Retribuzioni, premi, indennità", attrs = [] }] } };
+        var nodi = new[] {
+            CCPosPaModel.MapCCPosPaModel(new() { annoMeseDenuncia = "2024-03", codFiscEnteDich = "80012345676", codLannovanEnteDich = "00001", carContPub = car }).CreaNodoCCPosPa(),
+            CCPosPaModel.MapCCPosPaEnteSedeModel("80012345676", "2024-03", "00001", new() { enteApp = new(), sedeSrv = new(), carContPub = [car] }).CreaNodoCCPosPaEnteSede() };
+
+        Assert.All(nodi, n => Assert.Equal([("Gestioni, ammesse", "S,T"), ("Retribuzioni, premi, indennità", null)],
+            n.Descendants("Controllo").Select(c => ((string)c.Attribute("descTipoControllo"), (string)c.Element("Attributi")?.Element("Attributo")))));
     }
 
     [Fact]

@@ -124,6 +124,23 @@ public class TrasformazioneTests
         Assert.Equal(("E100 Imponibile", "1500"), (errore.CodiceErrore, errore.DatiErrati.Single().Valore));
     }
 
+    /// <summary>Two errors whose keys differ (only one names the contribution type) resolve to the same declaration: it is forced once, with both codes.</summary>
+    [Fact]
+    public void ForzaturaErroriSemantici_DueErroriSullaStessaDenuncia_UnaForzaturaConEntrambiICodici()
+    {
+        string Errore(string codice, string altraChiave) => $"<Errore iderr='1' gravita='2' contesto='PosContributiva/DenunciaIndividuale'><chiave valore='Cod. Errore'>{codice} Descrizione</chiave>"
+            + "<chiave valore='AnnoMeseDenuncia'>2024-01</chiave><chiave valore='Matricola'>1234567890</chiave><chiave valore='CFLavoratore'>RSSMRA80A01H501U</chiave><chiave valore='Qualifica'>1</chiave>" + altraChiave + "<Msg>m</Msg></Errore>";
+        string logVal = Scrivi("LogVal.xml", "<Elaborazione>" + Errore("E100", "") + Errore("E200", "<chiave valore='TipoContribuzione'>00</chiave>") + "</Elaborazione>");
+        string cc = Scrivi("CC.xml", "<DenunceMensili><Azienda><AnnoMeseDenuncia>2024-01</AnnoMeseDenuncia><PosContributiva><Matricola>1234567890</Matricola><DenunciaIndividuale>"
+            + "<CFLavoratore>RSSMRA80A01H501U</CFLavoratore><Qualifica1>1</Qualifica1><TipoContribuzione>00</TipoContribuzione></DenunciaIndividuale></PosContributiva></Azienda></DenunceMensili>");
+
+        controlli.LetturaErroriSemantici(new LetturaErroriSemanticiInput(logVal));
+        var denuncia = XDocument.Load(controlli.ForzaturaErroriSemantici(new ForzaturaErroriSemanticiInput(Path.Combine(dir, "ZIP"), cc)).FileForzato).Descendants("DenunciaIndividuale").Single();
+
+        Assert.Equal("1", (string)denuncia.Attribute("Forzato"));
+        Assert.Equal(new[] { "E100", "E200" }, denuncia.Element("Forzature").Elements("Forzatura").Select(f => f.Value));
+    }
+
     [Fact]
     public void EsportazioniPDFedExcel_DegliErroriDelLogVal()
     {

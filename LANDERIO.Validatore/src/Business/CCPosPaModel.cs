@@ -2,6 +2,7 @@ using WS_CC = ControlliEstesi_DLL.WS_CC;
 using LANDERIO.Validatore.Entities;
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
 namespace LANDERIO.Validatore.Business
@@ -31,6 +32,9 @@ namespace LANDERIO.Validatore.Business
         public string Classificazione { get; set; }
         public string DescClassificazione { get; set; }
         public string Controlli { get; set; }
+
+        /// <summary>An attribute segment of Controlli: "codice,inizio,fine,attributo", the dates yyyy-MM-dd or empty.</summary>
+        private static readonly Regex SegmentoAttributo = new Regex(@"^[^,]*,(\d{4}-\d{2}-\d{2})?,(\d{4}-\d{2}-\d{2})?,");
 
         /// <summary>
         /// Maps the declaring employer's own profile; only one carContPub entry exists here, so no
@@ -82,9 +86,9 @@ namespace LANDERIO.Validatore.Business
         }
 
         /// <summary>
-        /// Packs controls as "tipo,desc|codice,inizio,fine,attributo|...". The reader tells a
-        /// control header from an attribute by the count of commas, so a comma inside any value
-        /// breaks the parse.
+        /// Packs controls as "tipo,desc|codice,inizio,fine,attributo|...". The reader tells an
+        /// attribute from a control header by its two date fields (yyyy-MM-dd or empty), so the
+        /// description and the attribute value may hold commas.
         /// </summary>
         private static string BuildListaControlli(WS_CC.o_controllo[] lista)
         {
@@ -163,17 +167,17 @@ namespace LANDERIO.Validatore.Business
                 while (i < l.Length)
                 {
                     // A header segment needs at least two comma fields, or cs[1] throws.
-                    var cs = l[i].Split(',');
+                    var cs = l[i].Split(',', 2);
                     ctrl = new XElement("Controllo",
                      new XAttribute("TipoControllo", cs[0]),
                      new XAttribute("descTipoControllo", cs[1]));
                     i++;
 
-                    // Segments with exactly four fields are attributes of the current control; any
-                    // other count starts a new control.
-                    while (i < l.Length && l[i].Split(',').Length == 4)
+                    // Segments with the two date fields are attributes of the current control; any
+                    // other segment starts a new control.
+                    while (i < l.Length && SegmentoAttributo.IsMatch(l[i]))
                     {
-                        var tmp = l[i].Split(',');
+                        var tmp = l[i].Split(',', 4);
                         ctrl.Add(
                                 new XElement("Attributi",
                                  new XElement("Attributo", tmp[3]),
@@ -223,15 +227,15 @@ namespace LANDERIO.Validatore.Business
                     XElement ctrl = null;
                     while (j < l.Length && l[j].Length > 0)
                     {
-                        var cs = l[j].Split(',');
+                        var cs = l[j].Split(',', 2);
                         ctrl = new XElement("Controllo",
                          new XAttribute("TipoControllo", cs[0]),
                          new XAttribute("descTipoControllo", cs[1]));
                         j++;
 
-                        while (j < l.Length && l[j].Split(',').Length == 4)
+                        while (j < l.Length && SegmentoAttributo.IsMatch(l[j]))
                         {
-                            var tmp = l[j].Split(',');
+                            var tmp = l[j].Split(',', 4);
                             ctrl.Add(
                                     new XElement("Attributi",
                                      new XElement("Attributo", tmp[3]),

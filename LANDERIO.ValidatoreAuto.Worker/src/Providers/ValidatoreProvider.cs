@@ -678,7 +678,7 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
         }
 
         /// <summary>
-        /// Clears no issues and checks no blocking issue, unlike the other reads.
+        /// Clears no issues, unlike the other reads.
         /// </summary>
         private void LetturaCCPosPa()
         {
@@ -687,6 +687,12 @@ namespace LANDERIO.ValidatoreAuto.Worker.Providers
             var output = ServiceProvider.CaratteristicheContributiveService.LetturaCCPosPa(input);
 
             AppData.listaCCPosPaModel = output.CCModel;
+
+            //blocco
+            if (ConsoleLogger.Issues.ThereAreBlockingIssues)
+            {
+                throw new Exception(DeterminaMessaggioIssue(ConsoleLogger.Issues));
+            }
 
             if(output.CCModel.Count == 0)
             {

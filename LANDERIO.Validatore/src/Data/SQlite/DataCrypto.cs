@@ -90,7 +90,7 @@ namespace LANDERIO.Validatore.Data.SQlite
                 if (!Root.Logger.Issues.ThereAreBlockingIssues && configurazione == null)
                 {
                     Root.Logger.ScriviLogErrore("Errori nelle impostazioni di codifica della ricevuta", null);
-                    return fileOutPut;
+                    return null;
                 }
 
                 byte[] keyOri = Convert.FromBase64String(configurazione.Chiave);
@@ -255,7 +255,8 @@ namespace LANDERIO.Validatore.Data.SQlite
             {
                 output = new byte[inputLength];
 
-                cryptoDecStream.Read(output, 0, output.Length);
+                // The padding makes the plain text shorter than the cipher text: the buffer keeps only the bytes read.
+                Array.Resize(ref output, cryptoDecStream.ReadAtLeast(output, output.Length, false));
             }
 
             return new MemoryStream(output);

@@ -280,11 +280,11 @@ namespace LANDERIO.Validatore.Data.SQLite
 
                     if(denunciaDaForzare != null)
                     {
-                        // The forced element is marked with Forzato="1". A "Forzature" container
-                        // is inserted as its first child only when none already exists among its
-                        // descendants, so repeated errors on the same element add to one
-                        // container.
-                        denunciaDaForzare.Add(new XAttribute("Forzato", 1));
+                        // The forced element is marked with Forzato="1", once however many errors
+                        // resolve to it. A "Forzature" container is inserted as its first child
+                        // only when none already exists among its descendants, so repeated errors
+                        // on the same element add to one container.
+                        denunciaDaForzare.SetAttributeValue("Forzato", 1);
 
                         var forzature = denunciaDaForzare.Descendants("Forzature").FirstOrDefault();
                         if (forzature == null)

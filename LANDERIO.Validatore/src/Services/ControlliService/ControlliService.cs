@@ -130,7 +130,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
                         output.OperazioneEseguita = Root.ErroriControlliData.PersistenzaErroriSemantici(erroriControlliModelList);
                     }
                     // If a blocking issue was raised during persistence, the else branch still
-                    // runs and maps the errors for display.
+                    // runs and maps the errors for display, but the operation is not done.
                     if (!Root.Logger.Issues.ThereAreBlockingIssues && !output.OperazioneEseguita)
                     {
                         Root.Logger.ScriviLogErrore("La persistenza errori semantici non è anadata a buon fine");
@@ -144,7 +144,7 @@ namespace LANDERIO.Validatore.Services.ControlliService
                             Root.Logger.ScriviLogErrore("La lettura errori semantici non ha restituito alcun valore");
                         }
                         else
-                            output.OperazioneEseguita = true;
+                            output.OperazioneEseguita = !Root.Logger.Issues.ThereAreBlockingIssues;
                     }
                 }
            }
@@ -161,9 +161,8 @@ namespace LANDERIO.Validatore.Services.ControlliService
             // Only entries with Gravita above 1 are candidates for forcing; a null read leaves
             // this list null.
             var elaborazioneErroriGravi = elaborazioneErrori != null ? elaborazioneErrori.Where(item => item.Gravita > 1).ToList() : null;
-            // If the read returned null, Count throws here; only an empty list is reported as an
-            // error.
-            if (!Root.Logger.Issues.ThereAreBlockingIssues && elaborazioneErrori.Count == 0)
+            // A null or empty read is reported as an error.
+            if (!Root.Logger.Issues.ThereAreBlockingIssues && (elaborazioneErrori == null || elaborazioneErrori.Count == 0))
             {
                 Root.Logger.ScriviLogErrore("La lettura errori semantici non ha restituito alcun valore");
             }

@@ -161,10 +161,10 @@ namespace LANDERIO.ValidatoreAuto.Worker.Models.XmlInterface
             File_CCViewerExportTempFile = Path.Combine(Folder_TempPath, "CCViewerExportTemp.csv");
             File_CCViewerLoadTempFile = Path.Combine(Folder_TempPath, "CCViewerLoadTemp.html");
 
-            RemoteFile_IndexPath = "http://servizi.example/Servizi/UniEmensIndiv/Controlli/XML/index.xml";
-            RemoteFolder_BaseURL = "http://servizi.example/Servizi/UniEmensIndiv/Controlli/";
-            RemoteFile_IndexEMensPath = "http://servizi.example/Servizi/UniEmensIndiv/ControlliEMens/XML/index.xml";
-            RemoteFolder_EMensBaseURL = "http://servizi.example/Servizi/UniEmensIndiv/ControlliEMens/";
+            RemoteFile_IndexPath = "https://servizi.example/Servizi/UniEmensIndiv/Controlli/XML/index.xml";
+            RemoteFolder_BaseURL = "https://servizi.example/Servizi/UniEmensIndiv/Controlli/";
+            RemoteFile_IndexEMensPath = "https://servizi.example/Servizi/UniEmensIndiv/ControlliEMens/XML/index.xml";
+            RemoteFolder_EMensBaseURL = "https://servizi.example/Servizi/UniEmensIndiv/ControlliEMens/";
 
         }
 
